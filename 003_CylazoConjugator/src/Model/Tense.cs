@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using Cylazo.Conjugator.Util;
+using Cylazo.LanguageUtils;
+using Cylazo.Utils.Model;
+using Newtonsoft.Json;
+
+namespace Cylazo.Conjugator.Model
+{
+  public class Tense
+  {
+    private Dictionary<int, string> _formsRaw;
+
+    public Tense(string name, TenseType tenseType)
+    {
+      this.Name = name;
+      this.TenseType = tenseType;
+      if (this.Forms == null)
+        this.Forms = new List<Form>();
+      // Forms and _formsRaw are both always set here, so the other methods can use them without
+      // null checks.
+      if (this._formsRaw != null)
+        return;
+      this._formsRaw = new Dictionary<int, string>();
+    }
+
+    public Tense(string name, TenseType tenseType, string forms, string[] pronouns, int offset = 1)
+      : this(name, tenseType)
+    {
+      this.AddTense(forms, pronouns, offset);
+    }
+
+    /// <summary>
+    /// Every string shares the same starting offset, so the strings overlap on slots rather than
+    /// continue after one another.
+    /// </summary>
+    public Tense(string name, TenseType tenseType, string[] forms, string[] pronouns, int offset = 1)
+      : this(name, tenseType)
+    {
+      foreach (string forms1 in forms)
+        this.AddTense(forms1, pronouns, offset);
+    }
+
+    private void AddTense(string forms, string[] pronouns, int offset)
+    {
+      // Each line of the input is one person slot; the slot number advances even for blank lines,
+      // so "a\n\nc" with offset 1 fills slots 1 and 3.
+      int offset1 = offset;
+      foreach (string str in forms.Split('\n'))
+      {
+        if (!string.IsNullOrEmpty(str.Trim()))
+        {
+          // A slot seen again, for example from a later string in the array constructor, has its
+          // line appended with ";" so the raw text keeps every variant.
+          if (this._formsRaw.ContainsKey(offset1))
+          {
+            Dictionary<int, string> formsRaw;
+            int key;
+            string index = (formsRaw = this._formsRaw)[key = offset1];
+            string str1 = index + ";" + str;
+            formsRaw[key] = str1;
+          }
+          else
+            this._formsRaw.Add(offset1, str);
+          // Each ";"-separated variant becomes its own Form; pronouns, when given, must have an
+          // entry at every slot index reached or indexing throws.
+          foreach (string str1 in str.Split(';'))
+            this.Forms.Add(new Form(offset1, StringFunctions.PoistaErikoismerkit(str1.Trim()), pronouns == null ? "" : pronouns[offset1], this.TenseType == TenseType.transliteratedArabic ? 10 : (this.TenseType == TenseType.other ? 0 : StringFunctions.ToUse(str1.Trim()))));
+        }
+        ++offset1;
+      }
+    }
+
+    [JsonProperty("name")]
+    public string Name { get; set; }
+
+    [JsonProperty("forms")]
+    public List<Form> Forms { get; set; }
+
+    [JsonIgnore]
+    public TenseType TenseType { get; set; }
+
+    public string AsHtml(LanguageSettings options)
+    {
+      return StringFunctions.ToHtml(this.Forms, options);
+    }
+
+    public string AsRaw()
+    {
+      // Emits one line per slot in dictionary insertion order, which is the order slots were first
+      // added.
+      string str = "";
+      if (this._formsRaw == null)
+        return str;
+      foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
+        str = str + keyValuePair.Value + "\r\n";
+      return str;
+    }
+
+    public string AsText(bool stripSpecialCharacters)
+    {
+      string str = "";
+      // Unlike AsRaw, this does not check for null and ends with a trailing "/".
+      foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
+        str = str + (stripSpecialCharacters ? StringFunctions.PoistaErikoismerkit(keyValuePair.Value) : keyValuePair.Value) + "/";
+      return str;
+    }
+
+    /// <summary>
+    /// The id of each pair is the slot number, repeated once per variant in that slot.
+    /// </summary>
+    public List<ConjugationId> AsArray(bool stripSpecialCharacters)
+    {
+      List<ConjugationId> conjugationIds = new List<ConjugationId>();
+      foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
+      {
+        foreach (string str in keyValuePair.Value.Split(';'))
+          conjugationIds.Add(new ConjugationId(keyValuePair.Key.ToString(), stripSpecialCharacters ? StringFunctions.PoistaErikoismerkit(str) : str));
+      }
+      return conjugationIds;
+    }
+
+    public List<string> FormsById(long id, bool convertParenthesis)
+    {
+      List<string> stringList = new List<string>();
+      foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
+      {
+        // Scans all entries rather than indexing, so an id outside the int range simply yields an
+        // empty list.
+        if (keyValuePair.Key == id)
+        {
+          foreach (string str in keyValuePair.Value.Split(';'))
+          {
+            if (!string.IsNullOrEmpty(str))
+            {
+              if (convertParenthesis)
+              {
+                // The converted text can itself contain ";" and is split again, so one variant may
+                // produce several forms.
+                foreach (string str1 in Common.MuutaSulkeet(str, true).Split(';'))
+                  stringList.Add(StringFunctions.PoistaErikoismerkit(str1));
+              }
+              else
+                stringList.Add(StringFunctions.PoistaErikoismerkit(str));
+            }
+          }
+        }
+      }
+      return stringList;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Cylazo.LanguageUtils
+{
+    public static partial class LanguageInfo
+    {
+    }
+}
