@@ -4,10 +4,11 @@ using System.Reflection;
 using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Xml;
 
 namespace Cylazo.Resources
 {
-    public sealed class ResourceReader : IDisposable
+    public sealed partial class ResourceReader : IDisposable
     {
         private String[] _resourceNames;
 
@@ -43,29 +44,67 @@ namespace Cylazo.Resources
             return GetImageResource("Maps", filename, null);
         }
 
+        public string[] ResourceNames
+        {
+            get { return _resourceNames; }
+        }
+
+        public Stream GetStream(string path)
+        {
+            var assembly = Assembly.GetExecutingAssembly();
+            return assembly.GetManifestResourceStream(path);
+        }
+
         private string GetTextResource(string path)
         {
-            if (!_resourceNames.Contains(path)) return null;
-            Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            using (Stream s = executingAssembly.GetManifestResourceStream(path))
+            // Names missing from the list built at construction give null instead of reaching
+            // GetManifestResourceStream, so callers must handle null.
+            if (!_resourceNames.Contains(path))
+                return null;
+
+            using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(path))
+            using (var reader = new StreamReader(stream, System.Text.Encoding.UTF8))
+                return reader.ReadToEnd();
+        }
+
+        public XmlNode GetBookXML(string cylazoLanguageCode)
+        {
+            // Resource names are the default namespace plus folder path with dots, so a code of
+            // "en" looks up "Cylazo.Resources.Book.en.xml".
+            var path = "Cylazo.Resources.Book." + cylazoLanguageCode + ".xml";
+
+            if (!_resourceNames.Contains(path))
+                return null;
+
+            XmlDocument doc;
+
+            using (var reader = new StreamReader(GetStream(path)))
             {
-                using (StreamReader sr = new StreamReader(s, System.Text.Encoding.UTF8))
-                {
-                    return sr.ReadToEnd();
-                }
+                doc = new XmlDocument();
+                // With no resolver, the book's DTDs and external entities are never fetched while
+                // loading.
+                doc.XmlResolver = null;
+                doc.Load(reader);
             }
+            
+            var root = doc.DocumentElement;
+            // The "//verbs" search returns the first verbs element at any depth, or null when
+            // there is none.
+            return root?.SelectSingleNode("//verbs");
         }
 
-        public string GetBookXML(string silcode)
+        public string GetText(string name)
         {
-            string path = String.Format("Cylazo.Resources.Book.{0}.xml", silcode);
+            var path = "Cylazo.Resources.html." + name;
             return GetTextResource(path);
         }
 
-        public string GetText(string Name)
+        public string GetVerbTemplate(string name)
         {
-            string path = "Cylazo.Resources.html." + Name;
-            return GetTextResource(path);
+            var path = "Cylazo.Resources.VerbTemplates." + name;
+            var template = GetTextResource(path);
+
+            return template;
         }
 
         private ResourceReader()
@@ -79,6 +118,9 @@ namespace Cylazo.Resources
 
         #region IDisposable Members
 
+        /// <summary>
+        /// Holds no unmanaged state, so there is nothing to release.
+        /// </summary>
         public void Dispose()
         {
         }

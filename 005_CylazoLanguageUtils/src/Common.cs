@@ -471,15 +471,15 @@ namespace Cylazo.LanguageUtils
       aText = Transliterator.OldCylazoConvert(aText.Trim(), language);
       switch (language)
       {
-        case CylazoLanguages.lat:
+        case CylazoLanguages.core9:
           return Transliterator.RemoveLatinDiacritics(aText);
-        case CylazoLanguages.stoRus2:
-        case CylazoLanguages.stoUkr:
+        case CylazoLanguages.rusCS:
+        case CylazoLanguages.ukrCS:
           return Transliterator.RemoveCyrillicDiacritics(aText);
-        case CylazoLanguages.rsw:
-        case CylazoLanguages.hau:
-        case CylazoLanguages.hit:
-        case CylazoLanguages.ara:
+        case CylazoLanguages.core87:
+        case CylazoLanguages.core99:
+        case CylazoLanguages.core110:
+        case CylazoLanguages.core61:
           // These languages keep their case and diacritics.
           return aText;
 

@@ -25,32 +25,32 @@ namespace Cylazo.LanguageUtils
     {
       switch (language)
       {
-        case CylazoLanguages.rom:
+        case CylazoLanguages.core5:
           return aText
             .Replace("å", "ă")
             .Replace("S", "ş")
             .Replace("T", "ţ");
-        case CylazoLanguages.tur:
+        case CylazoLanguages.core31:
           return aText
             .Replace("I", "ı")
             .Replace("S", "ş")
             .Replace("G", "ğ");
-        case CylazoLanguages.set:
+        case CylazoLanguages.core11:
           return aText
             .Replace("û", "ǔ")
             .Replace("ê", "ě")
             .Replace("ÿ", "ǚ")
             .Replace("ï", "ǐ")
             .Replace("?", "ʔ");
-        case CylazoLanguages.got:
+        case CylazoLanguages.core15:
           return aText.Replace("hv", "ƕ");
-        case CylazoLanguages.ono:
+        case CylazoLanguages.core17:
           return aText.Replace("O", "ǫ");
-        case CylazoLanguages.mge:
+        case CylazoLanguages.core27:
           return aText.Replace("ß", "ʒ");
-        case CylazoLanguages.lat:
-        case CylazoLanguages.osw:
-        case CylazoLanguages.oen:
+        case CylazoLanguages.core9:
+        case CylazoLanguages.core18:
+        case CylazoLanguages.core23:
           // The first rule turns a backslash followed by a double quote into an apostrophe.
           return aText
             .Replace("\\\"", "'")
@@ -61,8 +61,8 @@ namespace Cylazo.LanguageUtils
             .Replace("ö", "ō")
             .Replace("ü", "ū")
             .Replace("ÿ", "ȳ");
-        case CylazoLanguages.hin:
-        case CylazoLanguages.urd:
+        case CylazoLanguages.core47:
+        case CylazoLanguages.core49:
           // Doubled vowels are replaced before the single capitals. "N" and "w" become combining
           // marks that attach to the character before them.
           return aText
@@ -76,7 +76,7 @@ namespace Cylazo.LanguageUtils
             .Replace("U", "ū")
             .Replace("N", "̃")
             .Replace("w", "̣");
-        case CylazoLanguages.tam:
+        case CylazoLanguages.core50:
           // "n2" is handled before "2", and "N" becomes "ṇ" before "2" becomes "N". This is why
           // the final N stays a capital N.
           return aText
@@ -100,9 +100,9 @@ namespace Cylazo.LanguageUtils
             .Replace("z", "ẓ")
             .Replace("L", "ḷ")
             .Replace("2", "N");
-        case CylazoLanguages.wel:
+        case CylazoLanguages.core29:
           return aText.Replace("y^", "ŷ");
-        case CylazoLanguages.rsw:
+        case CylazoLanguages.core87:
           // Capital R is kept through ToLower by storing it as "ŷ" and putting it back afterwards.
           // Because of this, any "ŷ" already in the input also comes out as "R".
           return aText.Replace("R", "ŷ").ToLower().Replace("ŷ", "R");

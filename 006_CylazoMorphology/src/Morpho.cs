@@ -42,7 +42,7 @@ namespace Cylazo.Morphology
         /// </summary>
         public string MorphoChange(CylazoLanguages language, string verb)
         {
-            if (language == CylazoLanguages.Spanish)
+            if (language == CylazoLanguages.core1)
             {
                 if (!string.IsNullOrEmpty(verb))
                 {
@@ -52,7 +52,7 @@ namespace Cylazo.Morphology
                         {
                             var morpho = new MorphologyData();
                             // The "40.1" filter limits hits to that single tense rule id.
-                            var r = morpho.GetResults(CylazoLanguages.Spanish, verb, "40.1");
+                            var r = morpho.GetResults(CylazoLanguages.core1, verb, "40.1");
                             return r.Count > 0 ? r[0].Verb : verb;
                         }
                         catch (Exception)

@@ -9,6 +9,8 @@ using Cylazo.LanguageUtils.Model.Languages;
 
 namespace Cylazo.Conjugator.Util
 {
+    using AdditionalData = Cylazo.AdditionalData.Model.AdditionalData;
+
     public class Etymology
     {
         /// <summary>

@@ -3,16 +3,14 @@ using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
 using Cylazo.Conjugator.Model;
-using Cylazo.Conjugator.Model.PersonalPronouns;
 using Cylazo.LanguageUtils;
 using Cylazo.LanguageUtils.Model;
 using Cylazo.LanguageUtils.Model.Languages;
 using Cylazo.Resources;
 using Cylazo.Utils;
-using Cylazo.Utils.Data;
-using Cylazo.Utils.Enum;
-using Cylazo.Utils.Extensions;
 using Cylazo.Utils.Model;
+
+using Constants = Cylazo.Utils.Constants;
 
 namespace Cylazo.Conjugator.Util
 {

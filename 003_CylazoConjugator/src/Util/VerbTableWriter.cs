@@ -1,13 +1,9 @@
 using Cylazo.AdditionalData;
 using Cylazo.Conjugator.Model;
-using Cylazo.Data.Languages;
 using Cylazo.LanguageUtils;
 using Cylazo.LanguageUtils.Model.Languages;
 using File = System.IO.File;
-using Cylazo.Conjugator.Model.PersonalPronouns;
 using Cylazo.Resources;
-using Cylazo.Utils.Enum;
-using Cylazo.Utils.Extensions;
 using Cylazo.Utils.Model;
 
 namespace Cylazo.Conjugator.Util

@@ -71,7 +71,7 @@ namespace Cylazo.Data.Model
 
         private void LoadVerbTypeInfo(CylazoLanguages language)
         {
-            var node = ResourceReader.Instance.GetBookXML(language.ToString());
+            var node = Cylazo.Resources.ResourceReader.Instance.GetBookXML(language.ToString());
             if (node == null)
             {
                 return;

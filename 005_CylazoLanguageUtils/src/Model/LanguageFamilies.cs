@@ -1,6 +1,6 @@
 namespace Cylazo.LanguageUtils.Model
 {
-    public class LanguageFamilies
+    namespace LanguageFamilies
     {
         /// <summary>
         /// Unknown is -2, outside the real family values.
@@ -8,6 +8,7 @@ namespace Cylazo.LanguageUtils.Model
         public enum CylazoLanguageFamilies
         {
             Unknown = -2,
+            AllFamilies = -1,
             romance = 1,
             germanic = 2
         }

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace Cylazo.LanguageUtils.Model
 {
-    public class Languages
+    namespace Languages
     {
         /// <summary>
         /// Language ids used across the service. Values are explicit and not contiguous, so never
@@ -20,128 +20,137 @@ namespace Cylazo.LanguageUtils.Model
             /// <summary>
             /// Sentinel meaning every language, used where a filter takes a single id.
             /// </summary>
-            All = -1,
-            esp = 1,
-            por = 2,
-            fra = 3,
-            ita = 4,
-            rom = 5,
-            gal = 6,
-            cat = 7,
-            occ = 8,
-            lat = 9,
-            suo = 10,
-            set = 11,
-            sar = 12,
-            ge2 = 13,
-            su2 = 14,
-            got = 15,
-            ast = 16,
-            ono = 17,
-            osw = 18,
-            sv2 = 19,
-            eng = 20,
-            sve = 21,
-            ger = 22,
-            oen = 23,
-            ned = 24,
-            nor = 25,
-            dan = 26,
-            mge = 27,
-            ice = 28,
-            wel = 29,
-            ire = 30,
-            tur = 31,
-            cab = 32,
-            hai = 33,
-            stl = 34,
-            mrt = 35,
-            pap = 36,
-            pcb = 37,
-            pcp = 38,
-            pcc = 39,
-            fcj = 40,
-            dcs = 41,
-            pdt = 42,
-            gla = 43,
-            vla = 44,
-            swa = 45,
-            jiw = 46,
-            hin = 47,
-            sho = 48,
-            urd = 49,
-            tam = 50,
-            jpn = 51,
-            ooc = 55,
-            rha = 56,
-            rus = 60,
-            ara = 61,
-            rmy = 65,
-            afr = 67,
-            wol = 69,
-            far = 75,
-            tag = 76,
-            nyn = 77, //nyanja : chichewa, nyanja (Bantu)
-            osc = 83,
-            jam = 86,
-            rsw = 87,
-            etr = 91,
-            yid = 96,
-            pie = 97,
-            pge = 98,
-            hau = 99,
-            alb = 103,
-            lin = 108,
-            hit = 110,
-            mon = 120,
-            hun = 121,
-            ltz = 122,
-            vro = 123,
-            ibo = 124,
+            AllLanguages = -1,
+            /// <summary>
+            /// What the app's settings give when no language has been chosen: the same value as
+            /// Unknown.
+            /// </summary>
+            None = -2,
+            /// <summary>
+            /// Sentinel for data that belongs to no language.
+            /// </summary>
+            Invariant = 0,
+            core1 = 1,
+            core2 = 2,
+            core3 = 3,
+            core4 = 4,
+            core5 = 5,
+            core6 = 6,
+            core7 = 7,
+            core8 = 8,
+            core9 = 9,
+            core10 = 10,
+            core11 = 11,
+            core12 = 12,
+            core13 = 13,
+            core14 = 14,
+            core15 = 15,
+            core16 = 16,
+            core17 = 17,
+            core18 = 18,
+            core19 = 19,
+            core20 = 20,
+            core21 = 21,
+            core22 = 22,
+            core23 = 23,
+            core24 = 24,
+            core25 = 25,
+            core26 = 26,
+            core27 = 27,
+            core28 = 28,
+            core29 = 29,
+            core30 = 30,
+            core31 = 31,
+            core32 = 32,
+            core33 = 33,
+            core34 = 34,
+            core35 = 35,
+            core36 = 36,
+            core37 = 37,
+            core38 = 38,
+            core39 = 39,
+            core40 = 40,
+            core41 = 41,
+            core42 = 42,
+            core43 = 43,
+            core44 = 44,
+            core45 = 45,
+            core46 = 46,
+            core47 = 47,
+            core48 = 48,
+            core49 = 49,
+            core50 = 50,
+            core51 = 51,
+            core55 = 55,
+            core56 = 56,
+            core60 = 60,
+            core61 = 61,
+            core65 = 65,
+            core67 = 67,
+            core69 = 69,
+            core75 = 75,
+            core76 = 76,
+            core77 = 77, //nyanja : chichewa, nyanja (Bantu)
+            core83 = 83,
+            core86 = 86,
+            core87 = 87,
+            core91 = 91,
+            core96 = 96,
+            core97 = 97,
+            core98 = 98,
+            core99 = 99,
+            core103 = 103,
+            core108 = 108,
+            core110 = 110,
+            core120 = 120,
+            core121 = 121,
+            core122 = 122,
+            core123 = 123,
+            core124 = 124,
             /// <summary>
             /// Large ids like this sit far outside the small sequential range; they must still fit
             /// in an int, the enum's underlying type.
             /// </summary>
-            dcatv = 2186104,
+            core2186104 = 2186104,
             /// <summary>
             /// The sto-prefixed members occupy 200 to 231; keep new ones inside that range to avoid
             /// clashing with the low ids.
             /// </summary>
-            stoSrp = 200,
-            stoPol = 201,
+            srpCS = 200,
+            core201 = 201,
             stoRus = 202,
-            stoSlk = 203,
-            stoHrv = 204,
-            stoCes = 205,
-            stoGrc = 206,
-            stoEll = 207,
-            stoArb = 208,
-            stoPes = 209,
-            stoHeb = 210,
-            stoSan = 211,
-            stoNep = 212,
-            stoHun = 213,
-            stoRus2 = 214,
-            stoUkr = 215,
-            stoLit = 216,
-            stoTib = 217,
-            stoSme = 218,
-            stoYue = 219,
-            stoGan = 220,
-            stoHak = 221,
-            stoCjy = 222,
-            stoMnp = 223,
-            stoCdo = 224,
-            stoNan = 225,
-            stoWuu = 226,
-            stoHsn = 227,
-            stoItcPro = 228,
-            stoFrm = 229,
-            stoNrf = 230,
-            stoKur = 231,
+            slkCS = 203,
+            hrvCS = 204,
+            cesCS = 205,
+            cgrCS = 206,
+            core207 = 207,
+            gmrCS = 208,
+            core209 = 209,
+            heb = 210,
+            kaaCS = 211,
+            npiCS = 212,
+            core213 = 213,
+            rusCS = 214,
+            ukrCS = 215,
+            core216 = 216,
+            core217 = 217,
+            core218 = 218,
+            core219 = 219,
+            core220 = 220,
+            core221 = 221,
+            core222 = 222,
+            core223 = 223,
+            core224 = 224,
+            core225 = 225,
+            core226 = 226,
+            core227 = 227,
+            core228 = 228,
+            core229 = 229,
+            core230 = 230,
+            core231 = 231,
             test = 999,
-            suoNoun = 1010,
-            kor = 8442,
+            core1010 = 1010,
+            core8442 = 8442,
             /// <summary>
             /// Ids with the xml_ prefix come from a separate numbering scheme, which is why they
             /// are unrelated to the neighbouring values.
@@ -197,13 +206,13 @@ namespace Cylazo.LanguageUtils.Model
             xml_xsud = 486814, // Old Sundanese
             xml_eus = 4231, // Basque
             xml_bel = 1605, // Belarusian
-            xml_bul = 2037, // Bulgarian
+            bgCS = 2037, // Bulgarian
             xml_cor = 2610, // Cornish
             xml_bre = 1949, // Breton
             xml_xbrem = 12807220, // Middle Breton
             xml_glv = 5449, // Manx
-            xml_cmn = 2552,
-            xml_ind = 2553,
+            core2552 = 2552,
+            core2553 = 2553,
             xml_ckgz = 67283, // Chu Kyrgyz
             xml_crmv = 72544, // Romanian (Moldova)
             xml_clfn = 67973, // Fini 
@@ -212,7 +221,7 @@ namespace Cylazo.LanguageUtils.Model
             xml_cnor = 69678, // Norwegian Bokmål
             xml_cuus = 74944, // American English
             xml_cocc = 70068, // Occitan
-            xml_epo = 4092, // Esperanto
+            core4092 = 4092, // Esperanto
             xml_ceul = 63273, // Eastern Lombard
             xml_cido = 65733, // Indonesian (Indonesia) - INTERNAL USE
             xml_ciln = 65948, // Indonesian (Singapore)
@@ -257,10 +266,10 @@ namespace Cylazo.LanguageUtils.Model
             xml_crs = 2692, // Seychelles Creole (French based)
             xml_ces = 2341, // Czech
             xml_cdek = 62111, // Gdańsk-dialect of Kashubian
-            xml_est = 4178, // Estonian
+            ctlCS = 4178, // Estonian
             xml_chm = 2416,
             xml_fnen = 128453, // High Northern Finnish
-            xml_xfrao = 12885846, // Old French
+            core12885846 = 12885846, // Old French
             xml_wln = 17105, // Walloon
             xml_gee = 5243, // Ge'ez: Classical Ethiopic: ግዕዝ (gəʿəz)
             xml_kat = 8066, // Georgian
@@ -268,8 +277,8 @@ namespace Cylazo.LanguageUtils.Model
             xml_dscos = 2502352, // Schwyzerdütsch
             xml_sco = 13947, // Scots
             xml_fri = 4869, // Frisian
-            xml_xndso = 13033590, // Old Saxon
-            xml_xengm = 12863407, // Middle English
+            core13033590 = 13033590, // Old Saxon
+            core12863407 = 12863407, // Middle English
             xml_xpgw = 484268, // Proto-Germanic
             xml_xpge = 484250, // Proto-Indo-European
             xml_xnldo = 13039017, // Middle Dutch
@@ -302,7 +311,7 @@ namespace Cylazo.LanguageUtils.Model
             xml_pms = 12034, // Piedmontese
             xml_dlijg = 2368798, // Mentonasc
             xml_scn = 13946, // Sicilian
-            xml_dlm = 3253,
+            core3253 = 3253,
             xml_xosc = 483843, // Oscan
             xml_xumb = 488054, // Umbrian
             xml_ditnb = 2317871, // Neapolitan
@@ -339,13 +348,13 @@ namespace Cylazo.LanguageUtils.Model
             xml_rue = 13694, // Russyn
             xml_lpi = 9189, // Lurish; Posht-i Kuhi
             xml_slk = 14186, // Slovak
-            xml_mkd = 9778, // Macedonian
+            mkdCS = 9778, // Macedonian
             xml_dsweh = 2516651, // High Swedish
             xml_dsweg = 2516650, // General Swedish
             xml_dswev = 2516665, // Swedish in Vasa
             xml_dswes = 2516662, // Swedish in Stockholm
             xml_tel = 14727, // Telugu
-            xml_tha = 14797, // Thai
+            core14797 = 14797, // Thai
             xml_csjn = 73184, // Northern Sami
             xml_udm = 15430, // Udmurt
             xml_vot = 16463, // Votic

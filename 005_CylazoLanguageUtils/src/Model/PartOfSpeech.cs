@@ -8,7 +8,7 @@ namespace Cylazo.LanguageUtils.Model
         public enum Pos
         {
             verb =0,
-            noun =1
+            Noun =1
         }
     }
 }

@@ -1,15 +1,15 @@
 namespace Cylazo.LanguageUtils.Model
 {
-    public class WordRelation
+    namespace WordRelation
     {
         /// <summary>
         /// Numeric values may be stored; do not renumber.
         /// </summary>
         public enum WordRelations
         {
-            translation=0,
-            synonym = 1,
-            antonym =2
+            Translation = 0,
+            Synonym = 1,
+            Antonym = 2
         }
     }
 }

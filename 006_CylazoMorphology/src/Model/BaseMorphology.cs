@@ -70,7 +70,7 @@ namespace Cylazo.Morphology.Model
                     var arr = tmprule.Split(new[] { '\t' });
                     var retrule = arr[1].Split(new[] { ',' });
                     // Add throws if two rules yield the same candidate.
-                    retStrs.Add(verb.Korvaa(s, arr[0]), retrule);
+                    retStrs.Add(StringFunctions.Korvaa(verb, s, arr[0]), retrule);
                 }
             }
             return retStrs;

@@ -15,6 +15,7 @@ namespace Cylazo.Conjugator.Languages.KoreanUtils {
         /// global callbacks read.
         /// </summary>
         private readonly Jurassic.CompiledScript _compiled;
+        private readonly Jurassic.ScriptEngine _engine;
         private readonly Mutex _m = new Mutex();
 
 		private string _verb;
@@ -24,7 +25,7 @@ namespace Cylazo.Conjugator.Languages.KoreanUtils {
         public KoreanVerbConjugator()
         {
             // ECMAScript 3 mode is set for the embedded scripts.
-            var engine = new Jurassic.ScriptEngine {CompatibilityMode = CompatibilityMode.ECMAScript3 };
+            var engine = _engine = new Jurassic.ScriptEngine {CompatibilityMode = CompatibilityMode.ECMAScript3 };
 
             var scripts = new StringBuilder();
             scripts.Append(ReadResource("hangeul.js")).AppendLine();
@@ -62,7 +63,7 @@ namespace Cylazo.Conjugator.Languages.KoreanUtils {
 			try {
 				_verb = verb;
 				_regular = regular;	
-				_compiled.Execute();
+				_compiled.Execute(_engine);
 				// _conjugated holds whatever print last received; if the script never calls it, an
 				// earlier result or null is returned.
 				return _conjugated;				

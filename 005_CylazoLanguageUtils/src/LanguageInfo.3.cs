@@ -1,6 +1,0 @@
-namespace Cylazo.LanguageUtils
-{
-    public static partial class LanguageInfo
-    {
-    }
-}
