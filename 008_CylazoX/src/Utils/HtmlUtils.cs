@@ -60,7 +60,7 @@ namespace Cylazo.X.Utils {
             sb.AppendLine("</ul>");
             return sb.ToString();
         }
-        private string GetAssetString(string filename) {
+        internal string GetAssetString(string filename) {
             // Resources are looked up by the assembly name prefix plus the file name, for example
             // "html.base.html".
             var stream = _assembly.GetManifestResourceStream("Cylazo.X.Droid.Resource." + filename);
