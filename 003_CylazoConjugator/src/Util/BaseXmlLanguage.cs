@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Cylazo.Conjugator.Model;
 using Cylazo.Data.Model;
@@ -22,6 +23,7 @@ namespace Cylazo.Conjugator.Util
         public BaseXmlLanguage(XmlNode node)
         {
             Data = new BaseXmlData(node);
+            Transducer = new Transducer(XmlData.Groups);
         }
 
         /// <summary>
@@ -476,6 +478,103 @@ namespace Cylazo.Conjugator.Util
             if (!XmlData.Codes.ContainsKey(index))
                 return "";
             return XmlData.Codes[index];
+        }
+
+        /// <summary>
+        /// Looks the verb up (after PreProcess) and registers one conjugation per tense of the
+        /// template, plus the transliterated columns. A verb the data does not hold gets the type
+        /// of the first rule whose mask it matches (0 when none does) and Exists false.
+        /// </summary>
+        public void SetVerb(string verb)
+        {
+            verb = PreProcess(verb);
+            var dictionaryVerb = Data.GetDictionaryVerb(verb, out var accentsAdded);
+            Sana = dictionaryVerb != null
+                ? new ConjugatedVerb(dictionaryVerb) { Exists = true, AccentsAdded = accentsAdded }
+                : new ConjugatedVerb(RuleType(verb), false) { Verb = verb };
+            Sana.LangId = (int)Language;
+            Sana.ClearTenses();
+            var imeTransducer = (dictionaryVerb as XmlVerb)?.ImeTransducer;
+            foreach (var tense in XmlData.TenseList ?? new List<string>())
+            {
+                var fields = tense.Split('\t');
+                var name = fields[0];
+                var id = int.Parse(fields[1]);
+                var forms = int.Parse(fields[2]);
+                Sana.Conjugations[id] = () => AddTense(id, name, TenseType.simple, ConjugateTense(id, forms), null);
+                if (Transliterator?.HasItems() == true)
+                    Sana.Conjugations[id + 1000] = () => AddTense(id + 1000, name, TenseType.transliterated, EachForm(ConjugateTense(id, forms), Transliterator.Transliterate), null);
+                if (NativeTransliterator?.HasItems() == true)
+                    Sana.Conjugations[id + 2000] = () => AddTense(id + 2000, name, TenseType.transliterated, EachForm(ConjugateTense(id, forms), NativeTransliterator.Transliterate), null);
+                if (XmlData.NativePlus)
+                    Sana.Conjugations[id + 3000] = () => AddTense(id + 3000, name, TenseType.transliterated, EachForm(ConjugateTense(id, forms), form => Transducer.TransformEx(imeTransducer, form, out var native) ? native : form), null);
+            }
+        }
+
+        private int RuleType(string verb)
+        {
+            foreach (var rule in XmlData.RuleList)
+            {
+                var fields = rule.Split('\t');
+                if (Transducer.TransformEx(fields[0], verb, out _))
+                    return int.Parse(fields[1]);
+            }
+            return 0;
+        }
+
+        private static string EachForm(string forms, Func<string, string> convert)
+        {
+            return forms == null ? null : string.Join("\n", forms.Split('\n').Select(line => string.Join("; ", line.Split(';').Select(f => convert(f.Trim())))));
+        }
+
+        /// <summary>
+        /// Runs the tense's commands of the verb's code in their order, one string per form
+        /// (person): a roottransducer (T whose mask starts with %root%) sets the root, a
+        /// transducer sets the form from the verb, clear sets it, add appends to it and replace
+        /// swaps its last find for the replacement. A command's mask holds one 0/1 per form; a
+        /// form whose place is 0 is left alone. In the texts %root% is the latest root,
+        /// %root[n]% the n-th and %section(id)% the section's item "id.form".
+        /// </summary>
+        protected string ConjugateTense(int tense, int forms)
+        {
+            var code = GetCode(Sana.Type);
+            var items = new string[forms];
+            var roots = new List<string>();
+            var root = Sana.Verb;
+            string Expand(string text, int form) => Regex.Replace(text.Replace("%root%", root), "%([^%(\\[]+)(\\[(\\d+)\\]|\\(([^)]*)\\))%", m =>
+                m.Groups[3].Success ? (int.Parse(m.Groups[3].Value) <= roots.Count ? roots[int.Parse(m.Groups[3].Value) - 1] : root)
+                    : XmlData.Section.TryGetValue(m.Groups[1].Value, out var section) && section.TryGetValue(m.Groups[4].Value + "." + form, out var value) ? value : "");
+            for (var number = 1; ; number++)
+            {
+                string mask = "", find = "", replace = "", command = null;
+                foreach (var c in new[] { "T", "C", "A", "R" })
+                {
+                    if (!VaihtoExt($"{tense}{c}{number:000}", code, ref mask, ref find, ref replace))
+                        continue;
+                    command = c;
+                    break;
+                }
+                if (command == null)
+                    break;
+                if (command == "T" && find.StartsWith("%root%"))
+                {
+                    if (Transducer.TransformEx(find.Substring(6), Sana.Verb, out var newRoot))
+                        roots.Add(root = newRoot);
+                    continue;
+                }
+                for (var i = 0; i < forms; i++)
+                {
+                    if (mask.Length > i && mask[i] == '0')
+                        continue;
+                    if (command == "T")
+                        items[i] = Transducer.TransformEx(Expand(find, i + 1), Sana.Verb, out var result) ? result : items[i];
+                    else if (command == "C")
+                        items[i] = Expand(replace, i + 1);
+                    else
+                        items[i] = Korvaa(items[i] ?? "", Expand(find, i + 1), Expand(replace, i + 1));
+                }
+            }
+            return items.All(item => item == null) ? null : ConvertResult(items, code, Sana.Lisa ?? "", tense);
         }
         #endregion
     }
