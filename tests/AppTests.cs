@@ -117,6 +117,11 @@ namespace Cylazo.Tests
             entry.SendCompleted();
             Assert.Equal("ALERT Cylazo: The verb you entered is unknown for Cylazo. Conjugate anyway? [Yes/No]", StandInPlatform.Shown.Last());
             Assert.Contains("pensamos", ((VerbTable)main.Navigation.ModalStack.Last()).VerbHtml);
+            entry.Text = "komian";
+            entry.SendCompleted();
+            Assert.Equal("ALERT Cylazo: You entered \"komian\". Conjugate \"komer\" instead? [Yes/No]", StandInPlatform.Shown.Last());
+            Assert.Equal("komer", entry.Text);
+            Assert.Contains("komemos", ((VerbTable)main.Navigation.ModalStack.Last()).VerbHtml);
         }
 
         [Fact]

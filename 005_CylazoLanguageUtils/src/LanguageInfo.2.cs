@@ -641,7 +641,7 @@ namespace Cylazo.LanguageUtils
 
             d.Add(CylazoLanguages.xml_khm, new LanguageProperty("Khmer, Central", "XmlLanguage", null, null) { Silcode = "khm", ClassParameters = new object[] { CylazoLanguages.xml_khm, "khmer.xml", 1 }, PrimaryCountry = "KH" });
 
-            d.Add(CylazoLanguages.xml_lad, new LanguageProperty("Ladino", "XmlLanguage", null, null) { Silcode = "lad", ClassParameters = new object[] { CylazoLanguages.xml_lad, "ladino.xml", 1 }, PrimaryCountry = "IL" });
+            d.Add(CylazoLanguages.xml_lad, new LanguageProperty("Ladino", "XmlLanguage", null, null) { Silcode = "lad", ClassParameters = new object[] { CylazoLanguages.xml_lad, "ladino.xml", 1 }, PrimaryCountry = "IL", Morphology = true });
 
             d.Add(CylazoLanguages.xml_plt, new LanguageProperty("Malagasy", "XmlLanguage", null, null) { Silcode = "plt", ClassParameters = new object[] { CylazoLanguages.xml_plt, "malagasy.xml", 1 }, PrimaryCountry = "MG" });
 

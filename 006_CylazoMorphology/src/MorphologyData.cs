@@ -24,10 +24,12 @@ namespace Cylazo.Morphology
 
         /// <summary>
         /// Not synchronized on its own; callers reach it under the mutex in Method, except
-        /// GetResultsAndroid.
+        /// GetResultsAndroid. A language whose conjugator cannot be had has no morphology: null.
         /// </summary>
         private BaseMorphology GetData(CylazoLanguages language)
         {
+            if (Conjugator.Language.Get(language) == null)
+                return null;
             if (_baseData == null)
             {
                 _baseData = new Dictionary<CylazoLanguages, BaseMorphology>();
