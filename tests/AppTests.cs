@@ -158,12 +158,12 @@ namespace Cylazo.Tests
         }
 
         [Fact]
-        public void LanguageListsSplitDrafts()
+        public async System.Threading.Tasks.Task LanguageListsSplitDrafts()
         {
             var main = Start();
             var languages = Open<LanguagesPage>(main, "Languages");
             var vietnamese = languages.Items.Single(i => i.Id == CylazoLanguages.xml_vie);
-            Assert.NotNull(((StreamImageSource)vietnamese.IconSource).Stream(CancellationToken.None).Result);
+            Assert.NotNull(await ((StreamImageSource)vietnamese.IconSource).Stream(CancellationToken.None));
             Assert.DoesNotContain(languages.Items, i => i.Id == CylazoLanguages.xml_lad);
             Assert.Same(languages.Items, ((ListView)languages.Content).ItemsSource);
             var drafts = Open<DraftLanguagesPage>(main, "Draft languages");

@@ -369,6 +369,7 @@ namespace Cylazo.Data.Model
             if (codeNode != null)
             {
                 var tQ = -1;
+                var typeQ = -1;
                 var plus = 0;
 
                 foreach (XmlNode node in codeNode.ChildNodes)
@@ -407,11 +408,12 @@ namespace Cylazo.Data.Model
                         {
                             s = s.Replace('{', '(').Replace('}', ')');
                         }
-                        // Numbering restarts for each new tense, assuming codes of one tense are
-                        // contiguous.
-                        if (tQ != code.Tense)
+                        // Numbering restarts for each new tense or type, assuming codes of one tense
+                        // are contiguous.
+                        if (tQ != code.Tense || typeQ != code.Type)
                         {
                             tQ = code.Tense;
+                            typeQ = code.Type;
                             plus = 0;
                         }
                         plus += 1;
