@@ -62,6 +62,15 @@ namespace Cylazo.Tests
         }
 
         [Fact]
+        public void ResultsKeepTheirVerbAfterLaterCalls()
+        {
+            var thread = new ConjugatorThread();
+            var avlar = thread.Conjugate(Ladino, "avlar", 1, null);
+            thread.Conjugate(Ladino, "komer", 1, null);
+            Assert.Equal("avlava/avlavas/avlava/avlavamos/avlavash/avlavan/", avlar.TenseById(2).AsText(true));
+        }
+
+        [Fact]
         public void AsyncGetSerializesOnTheLanguage()
         {
             var language = Language.Get(CylazoLanguages.xml_lad);

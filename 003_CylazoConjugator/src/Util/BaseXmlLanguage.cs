@@ -413,13 +413,18 @@ namespace Cylazo.Conjugator.Util
 
         public void AddTense(long tenseId, string name, TenseType tenseType, string forms, string[] pronouns)
         {
+            AddTense(Sana, tenseId, name, tenseType, forms, pronouns);
+        }
+
+        private static void AddTense(ConjugatedVerb verb, long tenseId, string name, TenseType tenseType, string forms, string[] pronouns)
+        {
             // The first registration of a tense id wins, and a tense with null forms is never
             // added.
-            if (Sana.Tenses.ContainsKey(tenseId.ToString()))
+            if (verb.Tenses.ContainsKey(tenseId.ToString()))
                 return;
             if (forms == null)
                 return;
-            Sana.Tenses.Add(tenseId.ToString(), new Tense(name, tenseType, forms, pronouns, 0));
+            verb.Tenses.Add(tenseId.ToString(), new Tense(name, tenseType, forms, pronouns, 0));
         }
 
 
@@ -483,7 +488,9 @@ namespace Cylazo.Conjugator.Util
         /// <summary>
         /// Looks the verb up (after PreProcess) and registers one conjugation per tense of the
         /// template, plus the transliterated columns. A verb the data does not hold gets the type
-        /// of the first rule whose mask it matches (0 when none does) and Exists false.
+        /// of the first rule whose mask it matches (0 when none does) and Exists false. The
+        /// conjugations belong to this Sana, so copies of it still fill their own tenses after
+        /// the next SetVerb; each tense is conjugated once for all its columns.
         /// </summary>
         public void SetVerb(string verb)
         {
@@ -494,6 +501,7 @@ namespace Cylazo.Conjugator.Util
                 : new ConjugatedVerb(RuleType(verb), false) { Verb = verb };
             Sana.LangId = (int)Language;
             Sana.ClearTenses();
+            var sana = Sana;
             var imeTransducer = (dictionaryVerb as XmlVerb)?.ImeTransducer;
             foreach (var tense in XmlData.TenseList ?? new List<string>())
             {
@@ -501,13 +509,14 @@ namespace Cylazo.Conjugator.Util
                 var name = fields[0];
                 var id = int.Parse(fields[1]);
                 var forms = int.Parse(fields[2]);
-                Sana.Conjugations[id] = () => AddTense(id, name, TenseType.simple, ConjugateTense(id, forms), null);
+                var conjugated = new Lazy<string>(() => ConjugateTense(sana, id, forms));
+                sana.Conjugations[id] = () => AddTense(sana, id, name, TenseType.simple, conjugated.Value, null);
                 if (Transliterator?.HasItems() == true)
-                    Sana.Conjugations[id + 1000] = () => AddTense(id + 1000, name, TenseType.transliterated, EachForm(ConjugateTense(id, forms), Transliterator.Transliterate), null);
+                    sana.Conjugations[id + 1000] = () => AddTense(sana, id + 1000, name, TenseType.transliterated, EachForm(conjugated.Value, Transliterator.Transliterate), null);
                 if (NativeTransliterator?.HasItems() == true)
-                    Sana.Conjugations[id + 2000] = () => AddTense(id + 2000, name, TenseType.transliterated, EachForm(ConjugateTense(id, forms), NativeTransliterator.Transliterate), null);
+                    sana.Conjugations[id + 2000] = () => AddTense(sana, id + 2000, name, TenseType.transliterated, EachForm(conjugated.Value, NativeTransliterator.Transliterate), null);
                 if (XmlData.NativePlus)
-                    Sana.Conjugations[id + 3000] = () => AddTense(id + 3000, name, TenseType.transliterated, EachForm(ConjugateTense(id, forms), form => Transducer.TransformEx(imeTransducer, form, out var native) ? native : form), null);
+                    sana.Conjugations[id + 3000] = () => AddTense(sana, id + 3000, name, TenseType.transliterated, EachForm(conjugated.Value, form => Transducer.TransformEx(imeTransducer, form, out var native) ? native : form), null);
             }
         }
 
@@ -535,12 +544,12 @@ namespace Cylazo.Conjugator.Util
         /// form whose place is 0 is left alone. In the texts %root% is the latest root,
         /// %root[n]% the n-th and %section(id)% the section's item "id.form".
         /// </summary>
-        protected string ConjugateTense(int tense, int forms)
+        protected string ConjugateTense(ConjugatedVerb verb, int tense, int forms)
         {
-            var code = GetCode(Sana.Type);
+            var code = GetCode(verb.Type);
             var items = new string[forms];
             var roots = new List<string>();
-            var root = Sana.Verb;
+            var root = verb.Verb;
             string Expand(string text, int form) => Regex.Replace(text.Replace("%root%", root), "%([^%(\\[]+)(\\[(\\d+)\\]|\\(([^)]*)\\))%", m =>
                 m.Groups[3].Success ? (int.Parse(m.Groups[3].Value) <= roots.Count ? roots[int.Parse(m.Groups[3].Value) - 1] : root)
                     : XmlData.Section.TryGetValue(m.Groups[1].Value, out var section) && section.TryGetValue(m.Groups[4].Value + "." + form, out var value) ? value : "");
@@ -558,7 +567,7 @@ namespace Cylazo.Conjugator.Util
                     break;
                 if (command == "T" && find.StartsWith("%root%"))
                 {
-                    if (Transducer.TransformEx(find.Substring(6), Sana.Verb, out var newRoot))
+                    if (Transducer.TransformEx(find.Substring(6), verb.Verb, out var newRoot))
                         roots.Add(root = newRoot);
                     continue;
                 }
@@ -567,14 +576,14 @@ namespace Cylazo.Conjugator.Util
                     if (mask.Length > i && mask[i] == '0')
                         continue;
                     if (command == "T")
-                        items[i] = Transducer.TransformEx(Expand(find, i + 1), Sana.Verb, out var result) ? result : items[i];
+                        items[i] = Transducer.TransformEx(Expand(find, i + 1), verb.Verb, out var result) ? result : items[i];
                     else if (command == "C")
                         items[i] = Expand(replace, i + 1);
                     else
                         items[i] = Korvaa(items[i] ?? "", Expand(find, i + 1), Expand(replace, i + 1));
                 }
             }
-            return items.All(item => item == null) ? null : ConvertResult(items, code, Sana.Lisa ?? "", tense);
+            return items.All(item => item == null) ? null : ConvertResult(items, code, verb.Lisa ?? "", tense);
         }
         #endregion
     }
