@@ -9,13 +9,19 @@ namespace Cylazo.X.Host
     {
         public static void Main()
         {
-            StandInPlatform.Init();
-            var app = new App();
-            StandInPlatform.Attach(app);
-            app.SendStart();
-            var page = ((NavigationPage)app.MainPage).CurrentPage;
+            var page = Start();
             Console.WriteLine(page.Title);
             Console.WriteLine(page.FindByName<Entry>("VerbEdit").Placeholder);
+        }
+
+        /// <summary>Starts the app (a new one unless given) on the stand-in platform and gives the page it shows first.</summary>
+        public static Page Start(App app = null)
+        {
+            StandInPlatform.Init();
+            app = app ?? new App();
+            StandInPlatform.Attach(app);
+            app.SendStart();
+            return ((NavigationPage)app.MainPage).CurrentPage;
         }
     }
 }

@@ -14,11 +14,7 @@ namespace Cylazo.Tests
     {
         internal static MainPage Start(App app = null)
         {
-            StandInPlatform.Init();
-            app = app ?? new App();
-            StandInPlatform.Attach(app);
-            app.SendStart();
-            return (MainPage)((NavigationPage)app.MainPage).CurrentPage;
+            return (MainPage)Program.Start(app);
         }
 
         internal static T Open<T>(MainPage main, string toolbarText) where T : Page
