@@ -62,7 +62,7 @@ namespace Cylazo.Resources
             if (!_resourceNames.Contains(path))
                 return null;
 
-            using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(path))
+            using (var stream = GetStream(path))
             using (var reader = new StreamReader(stream, System.Text.Encoding.UTF8))
                 return reader.ReadToEnd();
         }
