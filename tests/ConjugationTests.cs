@@ -93,6 +93,8 @@ namespace Cylazo.Tests
             Assert.Equal(9, ladino.VerbCount);
             ladino.SetVerb("bailar");
             Assert.Equal("bailado/", ladino.Sana.TenseById(3).AsText(true));
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<file heuristic=\"yes\" />", ""));
+            Assert.Equal("Ladino", new LanguageXml(path).LanguageNodes[0].Name);
         }
 
         [Fact]

@@ -40,6 +40,7 @@ namespace Cylazo.Tests
             Assert.Null(AdditionalData.Model.AdditionalData.GetSampleSentences("core1\tcomer"));
             var book = AdditionalData.Model.AdditionalData.GetBooks("all").Single(b => b.LangId == "core3");
             Assert.Equal(("Bescherelle", "Hatier", null), (book.Author, book.Publisher, book.Edition));
+            Assert.Empty(AdditionalData.Model.AdditionalData.GetBooks("none"));
             Assert.Null(AdditionalData.Model.AdditionalData.GetData("no.such.table", "all"));
         }
 

@@ -195,6 +195,47 @@ namespace Cylazo.Tests
             Assert.Equal("tuhat ", Text("1000"));
             Assert.True(IsNumeral("kaksikymmentä"));
             Assert.False(IsNumeral("yksi"));
+            bool Narrow(string n) => (bool)type.GetMethod("GetEndingIsNarrow", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { n });
+            Assert.True(Narrow("20"));
+            Assert.False(Narrow("11"));
+            Assert.True(Narrow("4"));
+        }
+
+        [Fact]
+        public void HungarianParticlesImperativesAndIrregularParticiples()
+        {
+            var type = typeof(FinnishGradation).Assembly.GetType("Cylazo.Conjugator.Languages.HungarianUtils.Hvc");
+            object Form(string verb, string particle, string property)
+            {
+                var hvc = System.Activator.CreateInstance(type, new HungarianData());
+                type.GetMethod("SetVerb").Invoke(hvc, new object[] { verb, particle });
+                return type.GetProperty(property).GetValue(hvc);
+            }
+            Assert.Equal("megolvasom", ((string[])Form("olvas", "meg", "PresentDefinite"))[0]);
+            Assert.Equal("megolvastam", ((string[])Form("olvas", "meg", "PastDefinite"))[0]);
+            Assert.Equal("elgyere, eljöjj, eljöjjél", ((string[])Form("jön", "el", "ConjunctiveIndefinite"))[1]);
+            Assert.Equal("tanítsak", ((string[])Form("tanít", "", "ConjunctiveIndefinite"))[0]);
+            Assert.Equal("pirítsd, pirítsad", ((string[])Form("pirít", "", "ConjunctiveDefinite"))[1]);
+            Assert.Equal("károgott", Form("károg", "", "PastParticiple"));
+            Assert.Equal("károgott", ((string[])Form("károg", "", "PastIndefinite"))[2]);
+        }
+
+        /// <summary>Verb data for the Hungarian engine, which asks it only for an irregular verb's type.</summary>
+        private class HungarianData : Cylazo.Data.Model.IBaseData
+        {
+            public List<string> VerbList => null;
+            public List<string> ExampleVerbList => null;
+            public List<string> EquallyConjugated(int type, int? maxCount) => null;
+            public Dictionary<int, VerbTypeInfo> VerbTypeInfo => null;
+            public bool VerbExists(string verb) => false;
+            public void SetData(CylazoLanguages language) { }
+            public Cylazo.Data.Model.DictionaryVerb GetDictionaryVerb(string verb, out bool accentsAdded)
+            {
+                accentsAdded = false;
+                return new Cylazo.Data.Model.DictionaryVerb(verb, 1, "");
+            }
+            public string Gc(int index) => null;
+            public string GetSuffix(int index) => null;
         }
 
         [Fact]
@@ -202,6 +243,8 @@ namespace Cylazo.Tests
         {
             Assert.Equal(4, ArabicUtils.RomanNumeral2Arabic("IV"));
             Assert.True(ArabicUtils.IsRoot("ktb"));
+            Assert.Equal("waÿb", ArabicUtils.PostProcess("waÿb"));
+            Assert.Equal(".A´a", StringUtils.Liita("'", "a"));
         }
     }
 }

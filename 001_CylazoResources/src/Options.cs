@@ -22,6 +22,7 @@ namespace Cylazo.Resources {
       var fileName = Path.Combine(Environment.ExpandEnvironmentVariables("%ProgramData%\\Cylazo10"), SettingsFile);
       var json = JsonConvert.SerializeObject(_settings, Formatting.Indented);
 
+      Directory.CreateDirectory(Path.GetDirectoryName(fileName));
       File.WriteAllText(fileName, json);
     }
 

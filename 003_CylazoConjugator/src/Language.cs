@@ -46,14 +46,12 @@ namespace Cylazo.Conjugator
                     return null;
                 var obj = langInfo.ClassParameters == null ? System.Activator.CreateInstance(type) : System.Activator.CreateInstance(type, (object[])langInfo.ClassParameters);
                 _languages.Add(languageCode, (ILanguage)obj);
+                return _languages[languageCode];
             }
             finally
             {
                 Mut.ReleaseMutex();
             }
-
-            // Read outside the lock; the entry was added under the lock above.
-            return _languages[languageCode];
         }
 
         /// <summary>

@@ -94,12 +94,11 @@ namespace Cylazo.AdditionalData.Model
         }
 
         /// <summary>
-        /// Books come one per line, tab-separated; a key with no entry makes the Split throw on
-        /// null.
+        /// Books come one per line, tab-separated; a key with no entry gives an empty list.
         /// </summary>
         public static List<Reference> GetBooks(string key)
         {
-            return GetData("references.books", key).Split('\n').Select(line => new Reference(line.Trim())).ToList();
+            return GetData("references.books", key)?.Split('\n').Select(line => new Reference(line.Trim())).ToList() ?? new List<Reference>();
         }
 
         private static long? GetCognateKey(string key)

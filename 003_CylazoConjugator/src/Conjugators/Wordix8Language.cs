@@ -65,7 +65,7 @@ namespace Cylazo.Conjugator.Conjugators
                                      "");
 
          // make sure the target directory exists
-         var destDir = Environment.ExpandEnvironmentVariables(@"%ProgramData%\Cylazo10\html\");
+         var destDir = _htmlPath;
          if (!Directory.Exists(destDir))
          {
             Directory.CreateDirectory(destDir);
@@ -85,6 +85,7 @@ namespace Cylazo.Conjugator.Conjugators
 
          // Placeholder order is conjugation, info, translations, synonyms, which differs from the
          // order the parts are built above.
+         Directory.CreateDirectory(_htmlPath);
          File.WriteAllText(VerbInfoFile, string.Format(template,
                                                        conjugation,
                                                        info,

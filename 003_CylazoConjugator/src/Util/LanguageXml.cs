@@ -17,8 +17,8 @@ namespace Cylazo.Conjugator.Util
             doc = new XmlDocument();
             // With no resolver, external entities and DTDs referenced by the file are not fetched.
             doc.XmlResolver = null;
-            var reader = new System.IO.StreamReader(filename);
-            doc.Load(reader);
+            using (var reader = new System.IO.StreamReader(filename))
+                doc.Load(reader);
 
             if (doc.DocumentElement == null)
                 return;
@@ -28,8 +28,6 @@ namespace Cylazo.Conjugator.Util
             for (var i = 0; i < doc.DocumentElement.ChildNodes.Count; i++)
                 if (doc.DocumentElement.ChildNodes[i].Name == "language")
                     LanguageNodes.Add(i, new BaseXmlLanguage(doc.DocumentElement.ChildNodes[i]));
-            // Throws when position 1 is not a language element.
-            var temp = LanguageNodes[1].Name;
         }
     }
 }

@@ -195,14 +195,14 @@ namespace Cylazo.Conjugator.Util
                 LanguageProperty languageProperty = LanguageInfo.Info[key];
                 if (languageProperty.Draft && string.IsNullOrEmpty(languageProperty.Www))
                 {
-                    return value;
+                    return value2;
                 }
                 int num = (int)key;
                 return $"<a href=\"/webverbix/go.php?D1={num}&H1={num + 100}&T1={value}\">{value2}</a>";
             }
             catch
             {
-                return value;
+                return value2;
             }
         }
 

@@ -39,9 +39,9 @@ namespace Cylazo.Conjugator.Languages.ArabicUtils {
 		/// </summary>
 		public static Root MakeImperfectStem(Root r, int conjugation, int form) {
 			if (form == 1) {
-				// Doubled roots collapse: R3 becomes the "3" marker and the stem vowel moves onto
-				// R1 instead of R2.
-				if (r.R2 == r.R3) {
+				// Doubled roots collapse, except on "w": R3 becomes the "3" marker and the stem vowel
+				// moves onto R1 instead of R2.
+				if (r.R2 == r.R3 && r.R2 != "w") {
 					r.R3 = "3";
 					r.R1 = StringUtils.Liita(r.R1, GetV2(conjugation, false));
 					return r;
@@ -365,12 +365,12 @@ namespace Cylazo.Conjugator.Languages.ArabicUtils {
 
 			if (s.Contains("waÿ")) {
 				// The "#" sentinel limits the replacement to a match at the very end of the
-				// string.
-				s = (s + "#").Replace("waÿ#", "Aya");
+				// string; an unused sentinel is trimmed again.
+				s = (s + "#").Replace("waÿ#", "Aya").TrimEnd('#');
 			}
 
 			if (s.Contains("AA´a")) {
-				s = (s + "#").Replace("AA´a#", "A'a");
+				s = (s + "#").Replace("AA´a#", "A'a").TrimEnd('#');
 			}
 
 			s = s.Replace("A´aA", "A`");

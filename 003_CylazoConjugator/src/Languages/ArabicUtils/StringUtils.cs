@@ -29,10 +29,9 @@ namespace Cylazo.Conjugator.Languages.ArabicUtils {
 		}
 
 		public static string Liita(string s1, string s2) {
-			// Only a bare "'" followed by a vowel-ended string is respected; the switch checks
-			// s1's own first character, which here is "'".
+			// Only a bare "'" followed by a vowel-ended string takes a seat, chosen by s2's vowel.
 			if (s1 == "'" && IsVowel(s2)) {
-				switch (Left(s1, 1)) {
+				switch (Left(s2, 1)) {
 					case "a":
 						s1 = ".A´";
 						break;

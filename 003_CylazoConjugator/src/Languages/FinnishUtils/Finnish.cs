@@ -548,15 +548,19 @@ namespace Cylazo.Conjugator.Languages.FinnishUtils
         }
 
         /// <summary>
-        /// Digit input. A number ending in "10" gives true. Otherwise the result is true when the
-        /// character returned by NthFromEnd(text, 1) is 1, 4, 5, 7 or 9.
+        /// Digit input. A number ending in 10 to 90 (kymmenen, -kymmentä) gives true, and one ending
+        /// in 11 to 19 (-toista) false. Otherwise the result is true when the character returned by
+        /// NthFromEnd(text, 1) is 1, 4, 5, 7 or 9.
         /// </summary>
         internal static bool GetEndingIsNarrow(string text)
         {
             if (string.IsNullOrEmpty(text))
                 return false;
-            if (Util.StringFunctions.Right(text, 2) == "10")
+            var tens = Util.StringFunctions.Right(text, 2);
+            if (tens.Length == 2 && tens[0] != '0' && tens[1] == '0')
                 return true;
+            if (tens.Length == 2 && tens[0] == '1')
+                return false;
             var vowel = Cylazo.LanguageUtils.Common.NthFromEnd(text, 1);
             return "14579".Contains(vowel);
         }

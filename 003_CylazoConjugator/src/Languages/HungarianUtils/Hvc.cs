@@ -567,6 +567,7 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 			var gerund = "";
 			var intransitive = "";
 			var prespart = "";
+			var pastpart = "";
 
             var indresult = "";
             var defresult = "";
@@ -586,7 +587,8 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 			// suffixes. 3 is "1" for intransitive verbs. 4 and 5 are present indefinite and
 			// definite. 6 and 7 are future. 8 and 9 are past. 10 and 11 are conditional present.
 			// 12 and 13 are conjunctive. 14 is conditional past. 15 is the personal infinitive. 16
-			// is the present participle. Within a field, ':' separates the persons. Any empty
+			// is the present participle. 17 is the past participle, which is also the third person
+			// singular past where field 8 leaves it out. Within a field, ':' separates the persons. Any empty
 			// field or empty entry is filled in by the regular rules below.
 			if (_irr.ContainsKey(verb))
 			{
@@ -645,6 +647,9 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 				if (matches.Length > 16) {
 					prespart = matches[16];
 				}
+				if (matches.Length > 17) {
+					pastpart = matches[17];
+				}
 
                 // Each split list is padded with nine empty strings. Short or missing fields can
                 // therefore be indexed up to position 6 without a range error, and a padded entry
@@ -659,6 +664,10 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 				defFutw.AddRange(new[] { "", "", "", "", "", "", "", "", "" });
 				indPast = new ArrayList(indpasresult.Split(new[] {":"}, StringSplitOptions.None));
 				indPast.AddRange(new[] { "", "", "", "", "", "", "", "", "" });
+				if ((string) indPast[2] == "")
+				{
+					indPast[2] = pastpart;
+				}
 				defPast = new ArrayList(defpasresult.Split(new[] {":"}, StringSplitOptions.None));
 				defPast.AddRange(new[] { "", "", "", "", "", "", "", "", "" });
                 indCondPres = new ArrayList(indcondpresresult.Split(new[] {":"}, StringSplitOptions.None));
@@ -916,7 +925,7 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 							}
 							if ((string) defConjunctive[i] == "")
 							{
-								defConjunctive[i] = ortho_morph_shorttd(tempuploc1, types[defImpKey][i].ToString());
+								defConjunctive[i] = ortho_morph_shortt(tempuploc1, types[defImpKey][i].ToString());
 								defConjunctive[i] = ortho_morph_shorttd(tempuploc1, "d") + ", " + defConjunctive[i];
 							}
 						}
@@ -930,7 +939,7 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 						}
 					}
 
-					else if (((tempuploc1.LastIndexOfAny(new[] { 'á', 'é', 'í', 'ó', 'ú', 'ő', 'ű', 'b', 'c', 'd', 'f', 'g', 'h', 'j', 'k', 'l', 'm', 'n', 'p', 'r', 't', 'v', 'z', '0', '1', '2', '3', '4', '6', '7', '8' }) == tempuploc1.Length - 2) && tempuploc1.EndsWith("t")))
+					else if (((tempuploc1.LastIndexOfAny(new[] { 'á', 'é', 'í', 'ó', 'ú', 'ő', 'ű', 'b', 'c', 'd', 'f', 'g', 'h', 'j', 'k', 'l', 'm', 'n', 'p', 'r', 't', 'v', 'z', '0', '1', '2', '3', '4', '6', '7', '8' }, tempuploc1.Length - 2) == tempuploc1.Length - 2) && tempuploc1.EndsWith("t")))
 					{
 						if (i == 1)
 						{
@@ -942,7 +951,7 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 							if (defConjunctive[i].ToString() == "")
 							{
 								defConjunctive[i] = ortho_morph_longt(tempuploc1, types[defImpKey][i].ToString());
-								defConjunctive[i] = ortho_morph_longt(tempuploc1, "d") + ", " + defConjunctive[i];
+								defConjunctive[i] = ortho_morph_longt(tempuploc1, "jd") + ", " + defConjunctive[i];
 							}
 						}
 						if (indConjunctive[i].ToString() == "")
@@ -1139,7 +1148,7 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 							defConjunctive[i] = ortho_morph_shorttd(pronoun, "d") + ", " +  defConjunctive[i];
 						}
 					}
-					else if ((pronoun.LastIndexOfAny(new[] { 'á', 'é', 'í', 'ó', 'ú', 'ő', 'ű', 'b', 'c', 'd', 'f', 'g', 'h', 'j', 'k', 'l', 'm', 'n', 'p', 'r', 't', 'v', 'z', '0', '1', '2', '3', '4', '6', '7', '8' }) == pronoun.Length - 2) && pronoun.EndsWith("t"))
+					else if ((pronoun.LastIndexOfAny(new[] { 'á', 'é', 'í', 'ó', 'ú', 'ő', 'ű', 'b', 'c', 'd', 'f', 'g', 'h', 'j', 'k', 'l', 'm', 'n', 'p', 'r', 't', 'v', 'z', '0', '1', '2', '3', '4', '6', '7', '8' }, pronoun.Length - 2) == pronoun.Length - 2) && pronoun.EndsWith("t"))
 					{
 						indConjunctive[i] = ortho_morph_longt(pronoun, types[indImpKey][i].ToString());
 						defConjunctive[i] = ortho_morph_longt(pronoun, types[defImpKey][i].ToString());
@@ -1191,20 +1200,20 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
                 if (i < 6)
 				{
                     // The particle is prepended before decoding and is written directly against
-                    // the verb form. In the future forms it is separated by a space.
+                    // the verb form. In the future forms it is separated by a space, if there is one.
                     PresentIndefinite[i] = ortho_decode(particle + indPres[i]);
 				}
-                PresentDefinite[i] = defPres[i].ToString() == "NA" ? "" : ortho_decode(defPres[i].ToString());
+                PresentDefinite[i] = defPres[i].ToString() == "NA" ? "" : ortho_decode(particle + defPres[i]);
                 if (i < 6)
 				{
-                    FutureIndefinite[i] = ortho_decode(particle + " " + indFut[i]);
+                    FutureIndefinite[i] = ortho_decode(particle + " " + indFut[i]).TrimStart();
 				}
-                FutureDefinite[i] = defFut[i].ToString() == "NA" ? "" : ortho_decode(particle + " " + defFut[i]);
+                FutureDefinite[i] = defFut[i].ToString() == "NA" ? "" : ortho_decode(particle + " " + defFut[i]).TrimStart();
                 if (i < 6)
 				{
                     PastIndefinite[i] = ortho_decode(particle + indPast[i]);
 				}
-                PastDefinite[i] = defPast[i].ToString() == "NA" ? "" : ortho_decode(particle + " " + defPast[i]);
+                PastDefinite[i] = defPast[i].ToString() == "NA" ? "" : ortho_decode(particle + defPast[i]);
                 if (i < 6)
 				{
                     ConditionalPresentIndefinite[i] = ortho_decode(particle + indCondPres[i]);
@@ -1225,7 +1234,7 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
                     {
                         indconj = particle + indconj.Replace(", ", ", " + particle);
                     }
-                    if (indconj.Split(new[] {", "}, StringSplitOptions.None).Length > 2)
+                    else if (indconj.Split(new[] {", "}, StringSplitOptions.None).Length > 2)
 					{
 						indconj = particle + indconj.Replace(", ", ", " + particle);
 					}
