@@ -22,6 +22,7 @@ namespace Cylazo.Tests
             Assert.Equal(CylazoLanguages.core10, LanguageInfo.LanguageBySilId("fin"));
             Assert.Equal(CylazoLanguages.core1, LanguageInfo.LanguageByWiktionaryId("es"));
             Assert.Equal(CylazoLanguages.Unknown, LanguageInfo.LanguageByWiktionaryId("ES"));
+            Assert.Equal(CylazoLanguages.core216, LanguageInfo.LanguageByWiktionaryId("lt"));
             Assert.Equal(CylazoLanguages.core23, LanguageInfo.LanguageByName("old-english"));
             Assert.Equal(CylazoLanguages.Unknown, LanguageInfo.LanguageBySilId(""));
         }
@@ -58,6 +59,25 @@ namespace Cylazo.Tests
             Assert.Equal("щаз", Cyrillic.ToRussian("shhaz"));
             Assert.Equal("ă", Transliterator.OldCylazoConvert("å", CylazoLanguages.core5));
             Assert.Equal("x", Transliterator.OldCylazoConvert("x", CylazoLanguages.core1));
+            Assert.Equal("פאף", Hebrew.ToHebrew("pap"));
+            Assert.Equal("n", Hebrew.HarkavyToLatin("ן"));
+            Assert.Equal("きって", Japanese.To("kitte"));
+            Assert.Equal("ᛃ", OldScandinavian.ToRune("j"));
+        }
+
+        [Fact]
+        public void LongTextsAreConvertedWhole()
+        {
+            var latin = string.Concat(Enumerable.Repeat("ta ", 60));
+            var cyrillic = string.Concat(Enumerable.Repeat("та ", 60));
+            foreach (var (convert, text) in new (System.Func<string, string>, string)[]
+            {
+                (Arabic.ToIso, latin), (Arabic.ToArabic, latin), (s => Cyrillic.ToRussian(s), latin),
+                (s => Cyrillic.FromUkrainian(s), cyrillic), (s => Cyrillic.FromRussian(s, false), cyrillic),
+                (Hindi.To, latin), (s => Japanese.To(s), latin), (Lingala.ToIso, latin), (Hittite.ToIso, latin),
+                (OldScandinavian.ToIso, latin), (OldScandinavian.ToRune, latin), (Hebrew.ToHebrew, latin),
+            })
+                Assert.Equal(convert(text) + convert(text), convert(text + text));
         }
 
         [Fact]
@@ -100,6 +120,7 @@ namespace Cylazo.Tests
             Assert.Equal("aeiou", Common.RemoveDiacritics("áéîõü"));
             Assert.Equal("kant", Common.GetCommonPart("kantar", "kanto"));
             Assert.Equal("xbc", Common.ReplaceFirst("abc", "a", "x"));
+            Assert.Equal("for example eggs", Common.CaseInsenstiveReplace("e.g. eggs", "E.G.", "for example"));
             Assert.Equal("verb", Common.DeleteInfo("verb[info]", '[', ']'));
         }
 
@@ -123,6 +144,8 @@ namespace Cylazo.Tests
             Assert.Equal("", result);
             Assert.True(t.TransformEx("*(ir:o)|*(ar:e)", "kantar", out result));
             Assert.Equal("kante", result);
+            Assert.True(t.TransformEx("*ar", "arar", out result));
+            Assert.Equal("arar", result);
         }
     }
 

@@ -92,6 +92,7 @@ namespace Cylazo.Tests
             Assert.Equal(("V", "avlar", "1.2"), (avlo.Tag, avlo.Lemma, avlo.Id));
             Assert.Equal("F", sentences[0].Tokens[2].Tag);
             Assert.Equal(("X", "bivimos"), (sentences[1].Tokens[1].Tag, sentences[1].Tokens[1].Form));
+            Assert.Equal(new[] { "a", "b" }, new LanguageUtils.Model.SentenceTokenizer(null).GetSentence(1, "a   b").Tokens.Select(t => t.Form));
         }
 
         [Fact]

@@ -30,15 +30,12 @@ namespace Cylazo.Data
                 {
                     _baseData.Add(language, new ResourceData(language));
                 }
+                return _baseData[language];
             }
             finally
             {
                 Mut.ReleaseMutex();
             }
-
-            // Read outside the mutex; entries are only ever added, so once present a language's
-            // entry does not change.
-            return _baseData[language];
         }
     }
 }

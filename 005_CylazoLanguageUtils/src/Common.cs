@@ -136,11 +136,10 @@ namespace Cylazo.LanguageUtils
     /// <returns></returns>
     public static string CaseInsenstiveReplace(string originalString, string oldValue, string newValue)
     {
-      // oldValue is read as a regular expression pattern, so characters such as dot or parentheses
-      // are not matched literally.
-      Regex regEx = new Regex(oldValue,
+      // Both values are taken literally: dots and parentheses in oldValue, dollar signs in newValue.
+      Regex regEx = new Regex(Regex.Escape(oldValue),
           RegexOptions.IgnoreCase | RegexOptions.Multiline);
-      return regEx.Replace(originalString, newValue);
+      return regEx.Replace(originalString, newValue.Replace("$", "$$"));
     }
 
 

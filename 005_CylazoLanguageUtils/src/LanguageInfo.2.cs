@@ -284,13 +284,13 @@ namespace Cylazo.LanguageUtils
             
             // The language page file here ends in ".php" rather than ".html", so code must not
             // assume a single extension.
-            d.Add(CylazoLanguages.core213, new LanguageProperty("Hungarian", null, "hungarian.php") { Silcode = "hu", Wiktionary = "ca", Flag = "Hungary.png", PrimaryCountry="HU", Draft = true });
+            d.Add(CylazoLanguages.core213, new LanguageProperty("Hungarian", null, "hungarian.php") { Silcode = "hu", Wiktionary = "hu", Flag = "Hungary.png", PrimaryCountry="HU", Draft = true });
             
             d.Add(CylazoLanguages.core216, new LanguageProperty("Lithuanian", null, "lithuanian.html") { Silcode = "lit", Flag = "Lithuania.png", Wiktionary = "lt", PrimaryCountry="LT", Draft = false, Morphology = true });
             
             // This entry sets Primary = true, while core60 above uses the same "russian.html" page
             // under another key.
-            d.Add(CylazoLanguages.rusCS, new LanguageProperty("Russian (cyrillic)", "RussianSto2", "core214.html", "russian.html") { Silcode = "rus", Wiktionary = "lt", Flag = "Russia.png", Primary = true, Draft = false, PrimaryCountry="RU" });
+            d.Add(CylazoLanguages.rusCS, new LanguageProperty("Russian (cyrillic)", "RussianSto2", "core214.html", "russian.html") { Silcode = "rus", Wiktionary = "ru", Flag = "Russia.png", Primary = true, Draft = false, PrimaryCountry="RU" });
             
             d.Add(CylazoLanguages.ukrCS, new LanguageProperty("Ukrainian", null, "ukrainian.html") { Silcode = "ukr", Wiktionary = "uk", Flag = "Ukraine.png", PrimaryCountry="UA", Draft = false });
             

@@ -150,7 +150,8 @@ namespace Cylazo.LanguageUtils
         mask = mask.Remove(0, 1);
         var backup = tostring;
         // '*' first tries to match zero characters. After that it takes one more character at a
-        // time, copying each one to the output.
+        // time, copying the characters taken so far to the output from the backup, so nothing a
+        // failed attempt appended remains.
         if (MaskCompare(mask, s, ref tostring, skip, direction)) // 0 fel
         {
           return true;
@@ -158,7 +159,7 @@ namespace Cylazo.LanguageUtils
 
         for (var i = 0; i < s.Length; i++)
         {
-          tostring = tostring + s.Substring(i, 1);
+          tostring = backup + s.Substring(0, i + 1);
           if (MaskCompare(mask, s.Substring(i + 1, s.Length - i - 1), ref tostring, skip, direction))
           {
             return true;

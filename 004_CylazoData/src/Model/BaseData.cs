@@ -30,12 +30,13 @@ namespace Cylazo.Data.Model
                 Mut.WaitOne();
                 try
                 {
-                    _verbList = new List<string>();
+                    var verbList = new List<string>();
                     foreach (var item in VerbDictionary)
                     {
-                        _verbList.Add(item.Key);
+                        verbList.Add(item.Key);
                     }
-                    _verbList.Sort();
+                    verbList.Sort();
+                    _verbList = verbList;
                 }
                 finally
                 {

@@ -88,7 +88,7 @@ namespace Cylazo.LanguageUtils.Model
 
                 if (charCategory == sentenceCategory || sentenceCategory == 0)
                 {
-                    chars += curChar;
+                    chars += charCategory == space ? "" : curChar;
                     sentenceCategory = charCategory;
                 }
                 else

@@ -24,7 +24,7 @@ namespace Cylazo.LanguageUtils.Transliteration
                  new TransliterationItem("$", "š"),      new TransliterationItem("S", "ṣ"),       new TransliterationItem("D", "ḍ"),
                  new TransliterationItem("T", "ṭ"),      new TransliterationItem("Z", "ẓ"),       new TransliterationItem("E", "ʿ"),
                  new TransliterationItem("g", "ḡ"),      new TransliterationItem("ä", "ẗ"),       new TransliterationItem("ÿ", "ỳ"),
-                 new TransliterationItem("|", "ʾâ"),     new TransliterationItem("`", "\0"),     new TransliterationItem("´", "\0"),
+                 new TransliterationItem("|", "ʾā"),     new TransliterationItem("`", "\0"),     new TransliterationItem("´", "\0"),
                  new TransliterationItem("°", "\0"),     new TransliterationItem("â", "ā"),       new TransliterationItem("î", "ī"),
                  new TransliterationItem("û", "ū"),
             };
@@ -58,11 +58,9 @@ namespace Cylazo.LanguageUtils.Transliteration
             if (string.IsNullOrEmpty(from)) return from;
 
             var output = "";
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
                 TransliterationItem item = null;
                 foreach (var romanItem in RomanItems)
                 {
@@ -128,11 +126,9 @@ namespace Cylazo.LanguageUtils.Transliteration
         {
             if (string.IsNullOrEmpty(aString.Trim())) return aString;
             var result = "";
-            var n = 0;
 
-            for (var i = 1; (i <= aString.Length && n < 100); i++)
+            for (var i = 1; i <= aString.Length; i++)
             {
-                n++;
 
                 // The pair rules put hamza-seated letters ahead of the plain single-letter
                 // mapping, which would otherwise emit two separate characters.

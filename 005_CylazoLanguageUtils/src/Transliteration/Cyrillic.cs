@@ -85,11 +85,9 @@ namespace Cylazo.LanguageUtils.Transliteration
             }
             
             var output = "";
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
                 TransliterationItem item = null;
                 foreach(var cyrillicItem in _ukrainianItems)
                 {
@@ -126,11 +124,9 @@ namespace Cylazo.LanguageUtils.Transliteration
             if (string.IsNullOrEmpty(from)) return from;
 
             var output = "";
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
                 TransliterationItem item = null;
                 foreach (var cyrillicItem in Items)
                 {
@@ -165,11 +161,9 @@ namespace Cylazo.LanguageUtils.Transliteration
             if (string.IsNullOrEmpty(from)) return from;
             
             var output = "";
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
                 TransliterationItem item = null;
                 foreach (var cyrillicItem in Items)
                 {

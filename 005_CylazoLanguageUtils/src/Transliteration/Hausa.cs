@@ -35,11 +35,8 @@ namespace Cylazo.LanguageUtils.Transliteration
       // uu, ii, oo preprocess
       from = from.Replace("aa", "A").Replace("ee", "E").Replace("ii", "I").Replace("oo", "O").Replace("uu", "U");
       from = from.Replace("àà", "À").Replace("èè", "È").Replace("ìì", "Ì").Replace("òò", "Ò").Replace("ùù", "Ù");
-      var cnt = 0;
-      // The loop stops after 100 steps, and any input left at that point is dropped.
-      while (from.Length > 0 && cnt < 100)
+      while (from.Length > 0)
       {
-        cnt++;
         var i = RomanItems.FirstOrDefault(item => from.StartsWith(item.Latin));
         if (i != null)
         {

@@ -59,7 +59,7 @@ namespace Cylazo.LanguageUtils.Transliteration
       new HebrewTransliterationItem("n", "נ"),
       new HebrewTransliterationItem("s", "ס"),
       new HebrewTransliterationItem("e", "ע"),
-      new HebrewTransliterationItem("p", "ף"),
+      new HebrewTransliterationItem("P", "ף"),
       new HebrewTransliterationItem("p", "פ"),
       new HebrewTransliterationItem("f", "פֿ"),
       new HebrewTransliterationItem("Z", "ץ"),
@@ -103,7 +103,6 @@ namespace Cylazo.LanguageUtils.Transliteration
       new HarkavyTransliterationItem("מ", "m"),
       new HarkavyTransliterationItem("ם", "m"),
       new HarkavyTransliterationItem("נ", "n"),
-      new HarkavyTransliterationItem("ן", "m"),
       new HarkavyTransliterationItem("ן", "n"),
       new HarkavyTransliterationItem("ס", "s"),
       new HarkavyTransliterationItem("ע", "e"),
@@ -170,12 +169,9 @@ namespace Cylazo.LanguageUtils.Transliteration
 
       var ret = "";
       from = Preprocess(from);
-      var cnt = 0;
-      // The loop stops after 100 steps, and any input left at that point is dropped. Characters
-      // that match no item are copied unchanged.
-      while (from.Length > 0 && cnt < 100)
+      // Characters that match no item are copied unchanged.
+      while (from.Length > 0)
       {
-        cnt++;
         var i = Items.FirstOrDefault(item => from.StartsWith(item.Latin));
         if (i != null)
         {
@@ -200,10 +196,8 @@ namespace Cylazo.LanguageUtils.Transliteration
         return from;
 
       var ret = "";
-      var cnt = 0;
-      while (from.Length > 0 && cnt < 100)
+      while (from.Length > 0)
       {
-        cnt++;
         // The text is Hebrew script, and the first listed match is used.
         var i = YiddishItems.FirstOrDefault(item => from.StartsWith(item.Hebrew));
         if (i != null)

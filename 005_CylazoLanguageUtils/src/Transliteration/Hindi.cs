@@ -93,13 +93,8 @@ namespace Cylazo.LanguageUtils.Transliteration
             from = from.Replace("au", "ō");
             var ret = "";
 
-            var count = 0;
             do
             {
-                count++;
-                if (count > 100)
-                    break;
-
                 // check
                 if (from.Length > 1 && PointConsonants.ContainsKey(from.Substring(0, 2)))
                 {

@@ -30,13 +30,10 @@ namespace Cylazo.LanguageUtils.Transliteration
             if (string.IsNullOrEmpty(from)) return from;
 
             var output = "";
-            var n = 0;
 
-            // The 100-step cap limits output to the first 100 input characters, because each step
-            // removes at least one.
-            while (from.Length > 0 && n < 100)
+            // Each step removes at least one input character, until the whole input is converted.
+            while (from.Length > 0)
             {
-                n++;
 
                 var item = RomanItems.FirstOrDefault(entry => from.StartsWith(entry.Latin));
                 if (item != null)

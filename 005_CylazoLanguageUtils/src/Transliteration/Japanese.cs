@@ -146,12 +146,9 @@ namespace Cylazo.LanguageUtils.Transliteration
                 return from;
 
             var ret = "";
-            var iterationCount = 0;
-            // The loop stops after 100 rounds, so any input needing more steps is cut off
-            // silently; each round consumes at most one match or one character.
-            while (from.Length > 0 && iterationCount < 100)
+            // Each round consumes one match or one character, until the whole input is read.
+            while (from.Length > 0)
             {
-                iterationCount++;
 
                 // find match
                 TransliterationItem found = null;
@@ -180,7 +177,7 @@ namespace Cylazo.LanguageUtils.Transliteration
                 if (from.Length > 0 && from.Substring(0, 1) == "n")
                 {
                     // This branch does not consume input; it relies on the "n'" entry existing in
-                    // Items, otherwise it would loop until the round limit.
+                    // Items, otherwise it would never end.
                     from = from.Insert(1, "'");
                     continue;
                 }
@@ -188,7 +185,7 @@ namespace Cylazo.LanguageUtils.Transliteration
                 // special case; double ('sokuon') combinations
                 if (from.Length > 1 && from.Substring(0, 1) == from.Substring(1, 1) && "kstnhmrwgzdbp".Contains(from.Substring(1, 1)))
                 {
-                    ret += "ゝ";
+                    ret += "っ";
                     from = from.Remove(0, 1);
                     continue;
                 }
@@ -224,10 +221,8 @@ namespace Cylazo.LanguageUtils.Transliteration
                 return ws;
 
             var ret = "";
-            var iterationCount = 0;
-            while (ws.Length > 0 && iterationCount < 100)
+            while (ws.Length > 0)
             {
-                iterationCount++;
 
                 TransliterationItem found = null;
                 foreach (var item in Items)

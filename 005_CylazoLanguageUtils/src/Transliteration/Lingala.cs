@@ -28,13 +28,10 @@ namespace Cylazo.LanguageUtils.Transliteration
             if (string.IsNullOrEmpty(from)) return from;
 
             var output = "";
-            var n = 0;
 
-            // Each step consumes at least one character, so at most 100 characters of input are
-            // converted and anything beyond is silently dropped.
-            while (from.Length > 0 && n < 100)
+            // Each step consumes at least one character, until the whole input is converted.
+            while (from.Length > 0)
             {
-                n++;
 
                 var item = RomanItems.FirstOrDefault(entry => from.StartsWith(entry.Latin));
                 if (item != null)

@@ -47,7 +47,7 @@ namespace Cylazo.LanguageUtils.Transliteration
                 new RunicTransliterationItem("v", "ᚢ"),     new RunicTransliterationItem("ð", "ᚦ"),     new RunicTransliterationItem("þ", "ᚦ"),     new RunicTransliterationItem("a", "ᚫ"),     new RunicTransliterationItem("â", "ᚫ"),
                 new RunicTransliterationItem("ä", "ᚫ"),     new RunicTransliterationItem("æ", "ᚫ"),     new RunicTransliterationItem("r", "ᚱ"),     new RunicTransliterationItem("k", "ᚲ"),     new RunicTransliterationItem("g", "ᚷ"),
                 new RunicTransliterationItem("w", "ᚹ"),     new RunicTransliterationItem("h", "ᚺ"),     new RunicTransliterationItem("n", "ᚾ"),     new RunicTransliterationItem("i", "ᛁ"),     new RunicTransliterationItem("ï", "ᛁ"),
-                new RunicTransliterationItem("î", "ᛁ"),     new RunicTransliterationItem("j", "ᛋ"),     new RunicTransliterationItem("E", "ᛇ"),     new RunicTransliterationItem("p", "ᛕ"),     new RunicTransliterationItem("R", "ᛉ"),
+                new RunicTransliterationItem("î", "ᛁ"),     new RunicTransliterationItem("j", "ᛃ"),     new RunicTransliterationItem("E", "ᛇ"),     new RunicTransliterationItem("p", "ᛕ"),     new RunicTransliterationItem("R", "ᛉ"),
                 new RunicTransliterationItem("s", "ᛊ"),     new RunicTransliterationItem("t", "ᛏ"),     new RunicTransliterationItem("b", "ᛒ"),     new RunicTransliterationItem("e", "ᛖ"),     new RunicTransliterationItem("ê", "ᛖ"),
                 new RunicTransliterationItem("ë", "ᛖ"),     new RunicTransliterationItem("m", "ᛗ"),     new RunicTransliterationItem("l", "ᛚ"),     new RunicTransliterationItem("N", "ᛝ"),     new RunicTransliterationItem("o", "ᛟ"),
                 new RunicTransliterationItem("ô", "ᛟ"),     new RunicTransliterationItem("ö", "ᛟ"),     new RunicTransliterationItem("d", "ᛞ")
@@ -64,11 +64,9 @@ namespace Cylazo.LanguageUtils.Transliteration
             // syllable boundaries; "ang" becomes "aN".
             from = from.Replace("ng", "N");
 
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
 
                 var item = RomanItems.FirstOrDefault(entry => from.StartsWith(entry.Latin));
                 if (item != null)
@@ -101,11 +99,9 @@ namespace Cylazo.LanguageUtils.Transliteration
 
             var output = "";
 
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
 
                 var item = Items.FirstOrDefault(entry => from.StartsWith(entry.Latin));
                 if (item != null)

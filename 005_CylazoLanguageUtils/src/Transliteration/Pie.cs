@@ -26,12 +26,9 @@ namespace Cylazo.LanguageUtils.Transliteration
         return from;
 
       var ret = "";
-      var cnt = 0;
-      // The loop stops after 100 steps, and any input left at that point is dropped. Characters
-      // that match no item are copied unchanged.
-      while (from.Length > 0 && cnt < 100)
+      // Characters that match no item are copied unchanged.
+      while (from.Length > 0)
       {
-        cnt++;
         var i = RomanItems.FirstOrDefault(item => from.StartsWith(item.Latin));
         if (i != null)
         {

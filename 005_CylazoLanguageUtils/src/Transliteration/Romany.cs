@@ -31,11 +31,9 @@ namespace Cylazo.LanguageUtils.Transliteration
             if (string.IsNullOrEmpty(from)) return from;
 
             var output = "";
-            var n = 0;
 
-            while (from.Length > 0 && n < 100)
+            while (from.Length > 0)
             {
-                n++;
 
                 var item = RomanItems.FirstOrDefault(entry => from.StartsWith(entry.Latin));
                 if (item != null)

@@ -72,7 +72,7 @@ namespace Cylazo.LanguageUtils.Transliteration
         };
 
         /// <summary>
-        /// Null or empty input is returned unchanged; processing stops after 100 rounds.
+        /// Null or empty input is returned unchanged; the whole input is converted.
         /// </summary>
         public static string To(string from)
         {
@@ -85,13 +85,8 @@ namespace Cylazo.LanguageUtils.Transliteration
             from = from.Replace("au", "ó");
             var ret = "";
 
-            var count = 0;
             do
             {
-                count++;
-                if (count > 100)
-                    break;
-
                 // check
                 if (from.Length > 1 && PointConsonants.ContainsKey(from.Substring(0, 2)))
                 {
