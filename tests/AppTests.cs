@@ -77,6 +77,18 @@ namespace Cylazo.Tests
         }
 
         [Fact]
+        public void ALanguageThatFailsToLoadKeepsThePreviousOne()
+        {
+            var main = StartWith(CylazoLanguages.xml_vie);
+            StandInPlatform.Shown.Clear();
+            main.LoadLanguage(CylazoLanguages.xml_cvlo);
+            WaitForLanguage(main);
+            Assert.Equal("ALERT Cylazo: Can't load \"Volapük\" [/OK]", StandInPlatform.Shown.Last());
+            Assert.Equal("Cylazo: Vietnamese", main.Title);
+            Assert.Equal((int)CylazoLanguages.xml_vie, Application.Current.Properties["language"]);
+        }
+
+        [Fact]
         public void ChoosingADraftLanguageLoadsIt()
         {
             Licence.SetOpen(true);

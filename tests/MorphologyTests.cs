@@ -81,6 +81,9 @@ namespace Cylazo.Tests
             tagger.Process();
             Assert.Equal("<div class=\"taggedtext\"><p>Yo <a href=\"/webverbix/go.php?D1=8779&T1=avlar\" title=\"Verb infinitive: avlar\">avlo</a> ladino.\n</p>\n<p>Eyos <a href=\"/webverbix/go.php?D1=8779&T1=komer\" title=\"Verb infinitive: komer\">komian</a> pan.\n</p>\n</div>",
                 tagger.Output.Replace("\r\n", "\n"));
+            var skipped = new VerbTagger(CylazoLanguages.xml_lad, "ten", "zero\none\ntwo\nthree\nfour\nfive\nsix\nseven\neight\nnine\nten");
+            skipped.Process();
+            Assert.StartsWith("<div class=\"taggedtext\"><p>ten", skipped.Output);
         }
 
         [Fact]

@@ -23,8 +23,7 @@ namespace Cylazo.Morphology
         private static Dictionary<CylazoLanguages, BaseMorphology> _baseData;
 
         /// <summary>
-        /// Not synchronized on its own; callers reach it under the mutex in Method, except
-        /// GetResultsAndroid. A language whose conjugator cannot be had has no morphology: null.
+        /// Not synchronized on its own; callers reach it under the mutex in Method. A language whose conjugator cannot be had has no morphology: null.
         /// </summary>
         private BaseMorphology GetData(CylazoLanguages language)
         {
@@ -96,9 +95,7 @@ namespace Cylazo.Morphology
             {
                 return lst;
             }
-            var data = GetData(language);
-            // This path skips the mutex.
-            lst = data == null ? null : data.GetResults(verb, null);
+            lst = Method(language, verb, null);
             return lst;
         }
         public string GetResultsJson(CylazoLanguages language, string verb)

@@ -127,9 +127,10 @@ namespace Cylazo.Morphology
         }
         private string PostProcess(string text)
         {
-            for (var i = 0; i < _skipWords.Count; i++)
+            for (var i = _skipWords.Count - 1; i >= 0; i--)
             {
-                // Replaces "Vrbx{i}" from i = 0 upward with the encoded phrase.
+                // Replaces "Vrbx{i}" from the highest i downward with the encoded phrase, so
+                // "Vrbx1" does not match the start of "Vrbx10".
                 text = text.Replace(string.Format("Vrbx{0}", i), WebUtility.HtmlEncode(_skipWords[i]));
             }
             return "<div class=\"taggedtext\">" + text + "</div>";

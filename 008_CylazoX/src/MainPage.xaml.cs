@@ -175,6 +175,7 @@ namespace Cylazo.X
             ActivityIndicator.IsVisible = true;
             // The edit box and list stay hidden while loading so no input hits the old or
             // half-loaded language.
+            var verbEditVisible = VerbEdit.IsVisible;
             VerbEdit.IsVisible = false;
             VerbListView.IsVisible = false;
             var worker = new BackgroundWorker();
@@ -185,8 +186,17 @@ namespace Cylazo.X
             };
             worker.RunWorkerCompleted += (o, e) =>
             {
-                // CurrentLanguage is only updated once loading has finished, so a failed load
-                // leaves the previous value.
+                // A failed load keeps the previous language, its page and its stored choice.
+                if (e.Error != null)
+                {
+                    DisplayAlert("Cylazo", $@"Can't load ""{Cylazo.LanguageUtils.LanguageInfo.Info[newLanguage].Name}""", "OK");
+                    ActivityIndicator.IsRunning = false;
+                    ActivityIndicator.IsVisible = false;
+                    VerbEdit.IsVisible = verbEditVisible;
+                    VerbListView.IsVisible = true;
+                    return;
+                }
+                // CurrentLanguage is only updated once loading has finished.
                 CurrentLanguage = newLanguage;
                 Title = "Cylazo: " + Language.CurrentLanguage.Info.Name;
                 VerbListView.ItemsSource = new VerbTranslationList(
