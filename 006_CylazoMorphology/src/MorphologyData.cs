@@ -23,7 +23,8 @@ namespace Cylazo.Morphology
         private static Dictionary<CylazoLanguages, BaseMorphology> _baseData;
 
         /// <summary>
-        /// Not synchronized on its own; callers reach it under the mutex in Method. A language whose conjugator cannot be had has no morphology: null.
+        /// Not synchronized on its own; callers reach it under the mutex in Method. A language
+        /// whose conjugator cannot be had has no morphology: null.
         /// </summary>
         private BaseMorphology GetData(CylazoLanguages language)
         {

@@ -588,8 +588,8 @@ namespace Cylazo.Conjugator.Languages.HungarianUtils
 			// definite. 6 and 7 are future. 8 and 9 are past. 10 and 11 are conditional present.
 			// 12 and 13 are conjunctive. 14 is conditional past. 15 is the personal infinitive. 16
 			// is the present participle. 17 is the past participle, which is also the third person
-			// singular past where field 8 leaves it out. Within a field, ':' separates the persons. Any empty
-			// field or empty entry is filled in by the regular rules below.
+			// singular past where field 8 leaves it out. Within a field, ':' separates the persons.
+			// Any empty field or empty entry is filled in by the regular rules below.
 			if (_irr.ContainsKey(verb))
 			{
 				var matches = _irr[verb].Split(new[] {"|"}, StringSplitOptions.None);
