@@ -11,9 +11,9 @@ namespace Cylazo.LanguageUtils
     {
         public static Dictionary<CylazoLanguages, LanguageProperty> Info = new Dictionary<CylazoLanguages, LanguageProperty>(); 
         private static List<LanguageName> _languageNames;
-        private static Dictionary<string, int> GetTenseMapIndicativePresent(int incicativePresentId)
+        private static Dictionary<string, int> GetTenseMapIndicativePresent(int indicativePresentId)
         {
-            return new Dictionary<string, int> { { "IndPres", incicativePresentId } };
+            return new Dictionary<string, int> { { "IndPres", indicativePresentId } };
         }
 
         public static List<LanguageName> LanguageNames

@@ -17,11 +17,11 @@ namespace Cylazo.LanguageUtils
       var ret = new List<string>();
       // FormD decomposes accented letters, so each combining mark gets its own row with its own
       // code and block.
-      var hu_HU = s.Normalize(NormalizationForm.FormD);
+      var normalized = s.Normalize(NormalizationForm.FormD);
 
-      for (var i = 0; i < hu_HU.Length; ++i)
+      for (var i = 0; i < normalized.Length; ++i)
       {
-        var chr = hu_HU[i];
+        var chr = normalized[i];
         int code = chr;
         var block = _unicodeBlocks.GetBlock(chr);
         ret.Add($"{chr}\t{code:X4}\t{block.ToString()}");
@@ -33,10 +33,10 @@ namespace Cylazo.LanguageUtils
     public List<ScriptString> SplitByScript(string s)
     {
       var ret = new List<ScriptString>();
-      var hu_HU = s.Normalize(NormalizationForm.FormD);
+      var normalized = s.Normalize(NormalizationForm.FormD);
       var sb = "";
       var lastBlock = UnicodeBlockTypes.Undefined;
-      foreach (char chr in hu_HU)
+      foreach (char chr in normalized)
       {
         var block = _unicodeBlocks.GetBlock(chr);
         // Punctuation ends the current run and is dropped. lastBlock is left as it was, so the

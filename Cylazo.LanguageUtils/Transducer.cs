@@ -100,15 +100,15 @@ namespace Cylazo.LanguageUtils
           var itemList = info.Split(',');
           // The output is reset before each item, so text from a branch that failed does not
           // remain.
-          var backbackup = tostring;
+          var backup = tostring;
 
           foreach (var s1 in itemList)
           {
-            tostring = backbackup;
+            tostring = backup;
             if (MaskCompare(s1 + mask, s, ref tostring, skip, direction))
               return true;
           }
-          tostring = backbackup;
+          tostring = backup;
           return false;
         }
         return false;

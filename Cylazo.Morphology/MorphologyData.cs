@@ -23,7 +23,7 @@ namespace Cylazo.Morphology
         private static Dictionary<CylazoLanguages, BaseMorphology> _baseData;
 
         /// <summary>
-        /// Not synchronized on its own; callers reach it under the mutex in Method. A language
+        /// Not synchronized on its own; callers reach it under the mutex in GetResultsLocked. A language
         /// whose conjugator cannot be had has no morphology: null.
         /// </summary>
         private BaseMorphology GetData(CylazoLanguages language)
@@ -44,12 +44,12 @@ namespace Cylazo.Morphology
         {
             // Runs the lookup on a pool thread and blocks until it ends, so the caller gets the
             // result synchronously.
-            var task = Task.Factory.StartNew(() => Method(language, verb, tenseFilter));
+            var task = Task.Factory.StartNew(() => GetResultsLocked(language, verb, tenseFilter));
             task.Wait();
             return task.Result;
         }
         private static Mutex mut = new Mutex();
-        private List<MorphologyResultItem> Method(CylazoLanguages language, string verb, string tenseFilter)
+        private List<MorphologyResultItem> GetResultsLocked(CylazoLanguages language, string verb, string tenseFilter)
         {
             // Serializes every lookup across threads so the static cache and the conjugator are
             // never used concurrently.
@@ -96,7 +96,7 @@ namespace Cylazo.Morphology
             {
                 return lst;
             }
-            lst = Method(language, verb, null);
+            lst = GetResultsLocked(language, verb, null);
             return lst;
         }
         public string GetResultsJson(CylazoLanguages language, string verb)

@@ -241,12 +241,12 @@ namespace Cylazo.X
                 // Several candidate verbs let the user pick one; dismissing the sheet cancels.
                 if (list.Count > 1)
                 {
-                    var verb2 = await DisplayActionSheet("Select the verb: ", null , null, list.ToArray());
-                    if (string.IsNullOrEmpty(verb2))
+                    var chosenVerb = await DisplayActionSheet("Select the verb: ", null , null, list.ToArray());
+                    if (string.IsNullOrEmpty(chosenVerb))
                     {
                         return;
                     }
-                    Language.CurrentLanguage.SetVerb(verb2);
+                    Language.CurrentLanguage.SetVerb(chosenVerb);
 
                     Conjugate();
                     return;

@@ -83,13 +83,13 @@ namespace Cylazo.Conjugator.Util
         private ExtendedInformation GetExtendedInformation()
         {
             var info = new ExtendedInformation();
-            var mitalisäänty = XmlData.LanguageNode.SelectSingleNode("words/verbs");
-            if (mitalisäänty != null)
+            var verbsNode = XmlData.LanguageNode.SelectSingleNode("words/verbs");
+            if (verbsNode != null)
             {
                 // An explicit "no" disables verb editing and any other value enables it. Without
                 // the attribute, editing is disabled only when the file is known to be
                 // non-heuristic; an unknown state leaves it enabled.
-                var attr = mitalisäänty.Attributes?["heuristic"]?.InnerText;
+                var attr = verbsNode.Attributes?["heuristic"]?.InnerText;
                 if (attr == null)
                     info.DisableVerbEdit = (Data as BaseXmlData).FileIsHeuristic.HasValue && 
                         (Data as BaseXmlData).FileIsHeuristic.GetValueOrDefault() == false;
@@ -275,8 +275,8 @@ namespace Cylazo.Conjugator.Util
             sb.AppendLine("<table width=\"100%\">");
             foreach (var taulu in XmlData.TenseList)
             {
-                var okt = taulu.Split('\t');
-                var s = okt[0];
+                var fields = taulu.Split('\t');
+                var s = fields[0];
 
                 int colspan = 1;
                 if (Transliterator.HasItems())
@@ -287,7 +287,7 @@ namespace Cylazo.Conjugator.Util
                     colspan++;
 
                 sb.AppendLine( $"<tr><th colspan=\"{colspan}\">{s}</th></tr>");
-                var tense = int.Parse(okt[1]);
+                var tense = int.Parse(fields[1]);
                 sb.AppendLine("<tr>");
                 sb.AppendLine($"<td><!--conjugue={tense}--></td>");
                 TenseDictionary[tense] = s ?? "";

@@ -41,14 +41,14 @@ namespace Cylazo.Data.Model
             Error = aText.IndexOf('\t') < 0;
             if (Error) { return; }
 
-            var h = aText.Split('\t');
-            Verb = h[0];
-            Type = Convert.ToInt32(h[1]);
+            var columns = aText.Split('\t');
+            Verb = columns[0];
+            Type = Convert.ToInt32(columns[1]);
             Lisa = "";
             // The third column is wrapped as accentedCommand + "{>" + col + "}/", so it precedes
             // the fourth column's text.
-            if (h.Length > 2) { Lisa += accentedCommand + "{>" + h[2] + "}/"; }
-            if (h.Length > 3) { Lisa += h[3]; }
+            if (columns.Length > 2) { Lisa += accentedCommand + "{>" + columns[2] + "}/"; }
+            if (columns.Length > 3) { Lisa += columns[3]; }
         }
 
         #endregion

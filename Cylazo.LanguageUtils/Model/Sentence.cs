@@ -19,7 +19,7 @@ namespace Cylazo.LanguageUtils.Model
         /// carries none, so these replacements re-attach opening marks and strip stray spaces. For
         /// example, "¿ Qué" becomes "¿Qué".
         /// </summary>
-        private string FixPunctuaction(string text)
+        private string FixPunctuation(string text)
         {
             return text.Replace("\\ ", "'")
                        .Replace("\\", "'")
@@ -50,7 +50,7 @@ namespace Cylazo.LanguageUtils.Model
             {
                 sentence += token.ToString(verbToTag);
             }
-            return FixPunctuaction(sentence);
+            return FixPunctuation(sentence);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Cylazo.LanguageUtils.Model
             {
                 sentence += token.ToString(tagVerbs);
             }
-            return FixPunctuaction(sentence);
+            return FixPunctuation(sentence);
         }
 
         /// <summary>

@@ -71,7 +71,7 @@ namespace Cylazo.LanguageUtils.Model
 
             const int space = 1;
             const int text = 2;
-            const int punctuaction = 3;
+            const int punctuation = 3;
 
             var chars = "";
             var tokenIndex = 0;
@@ -84,7 +84,7 @@ namespace Cylazo.LanguageUtils.Model
                 var curChar = sentenceString.Substring(0, 1);
                 sentenceString = sentenceString.Remove(0, 1);
                 // Only an ASCII space counts as a separator; other whitespace is treated as text.
-                var charCategory = curChar == " " ? space : (char.IsPunctuation(curChar.ToCharArray()[0]) ? punctuaction : text);
+                var charCategory = curChar == " " ? space : (char.IsPunctuation(curChar.ToCharArray()[0]) ? punctuation : text);
 
                 if (charCategory == sentenceCategory || sentenceCategory == 0)
                 {
@@ -107,7 +107,7 @@ namespace Cylazo.LanguageUtils.Model
                     {
                         Form = PreprocessWord(chars),
                         Lemma = PreprocessWord(chars),
-                        Tag = sentenceCategory == punctuaction ? "F" : "",
+                        Tag = sentenceCategory == punctuation ? "F" : "",
                         Id = $"{sentenceIndex}.{tokenIndex}"
                     };
 
@@ -126,7 +126,7 @@ namespace Cylazo.LanguageUtils.Model
                 {
                     Form = PreprocessWord(chars),
                     Lemma = PreprocessWord(chars),
-                    Tag = sentenceCategory == punctuaction ? "F" : "",
+                    Tag = sentenceCategory == punctuation ? "F" : "",
                     Id = $"{sentenceIndex}.{tokenIndex + 1}"
                 };
 

@@ -93,8 +93,8 @@ namespace Cylazo.Morphology.Model
             {
                 return null;
             }
-            bool expireCache;
-            var dv = Conjugator.Language.Get(Language).Data.GetDictionaryVerb(verb, out expireCache);
+            bool accentsAdded;
+            var dv = Conjugator.Language.Get(Language).Data.GetDictionaryVerb(verb, out accentsAdded);
             if (dv != null)
             {
                 return new MorphologyResultItem((int)Language, LanguageInfo.Info[Language].Silcode, (int)MorphologyType.Infinitive, verb, dv.Type);

@@ -14,8 +14,8 @@ namespace Cylazo.X.Utils {
                 return null;
             }
 
-            var xaml = "Cylazo.X.Droid.Resource." + Source;
-            return ImageSource.FromResource(xaml);
+            var resourceId = "Cylazo.X.Droid.Resource." + Source;
+            return ImageSource.FromResource(resourceId);
         }
     }
 }

@@ -110,18 +110,18 @@ namespace Cylazo.Conjugator.Util
             text = text.Replace("<!--DATE-->", DateTime.Now.ToString("yyyy-MM-dd"));
             if (ClipTable)
             {
-                string text2 = "<!--begin-clip-->";
-                string text3 = "<!--end-clip-->";
+                string beginMarker = "<!--begin-clip-->";
+                string endMarker = "<!--end-clip-->";
                 // Keeps the text between the first begin marker and the last end marker, ignoring
                 // case. If either is missing or they are out of order, the whole page is returned.
-                int num = text.IndexOf(text2, StringComparison.OrdinalIgnoreCase);
-                int num2 = text.LastIndexOf(text3, StringComparison.OrdinalIgnoreCase);
-                if (num > -1 && num2 > -1 && num2 > num)
+                int begin = text.IndexOf(beginMarker, StringComparison.OrdinalIgnoreCase);
+                int end = text.LastIndexOf(endMarker, StringComparison.OrdinalIgnoreCase);
+                if (begin > -1 && end > -1 && end > begin)
                 {
                     // Example: a begin marker at index 10 (17 chars) and an end marker at 50 give
                     // Substring(27, 23).
-                    num += text2.Length;
-                    text = text.Substring(num, num2 - num);
+                    begin += beginMarker.Length;
+                    text = text.Substring(begin, end - begin);
                     // Status markers are appended only when the page was actually clipped.
                     if (!Verb.Exists)
                     {
@@ -151,10 +151,10 @@ namespace Cylazo.Conjugator.Util
         /// </summary>
         private string VerbLinkEvaluator(Match match)
         {
-            string value = match.Groups[2].Value;
+            string verb = match.Groups[2].Value;
             if (!ConvertToLinks)
             {
-                return value;
+                return verb;
             }
             try
             {
@@ -163,46 +163,46 @@ namespace Cylazo.Conjugator.Util
                 // Draft languages without a website stay plain text.
                 if (languageProperty.Draft && string.IsNullOrEmpty(languageProperty.Www))
                 {
-                    return value;
+                    return verb;
                 }
-                int num = (int)key;
+                int languageId = (int)key;
                 // The H1 id is the language id plus 100, so language 3 links with D1=3&H1=103.
-                return $"<a href=\"/webverbix/go.php?D1={num}&H1={num + 100}&T1={value}\">{value}</a>";
+                return $"<a href=\"/webverbix/go.php?D1={languageId}&H1={languageId + 100}&T1={verb}\">{verb}</a>";
             }
             catch
             {
-                return value;
+                return verb;
             }
         }
 
         private string VerbLinkEvaluatorWithDisplayVerb(Match match)
         {
-            string value = match.Groups[2].Value;
-            string value2 = match.Groups[3].Value;
+            string verb = match.Groups[2].Value;
+            string displayVerb = match.Groups[3].Value;
             if (!ConvertToLinks)
             {
-                return value2;
+                return displayVerb;
             }
             try
             {
                 // An external site key takes precedence; its URL format receives the verb as {0}.
                 if (Constants.ExternalUrls.ContainsKey(match.Groups[1].Value))
                 {
-                    string url = string.Format(Constants.ExternalUrls[match.Groups[1].Value], value);
-                    return "<a target=\"_NEW\" href=\"" + url + "\">" + value2 + "</a>";
+                    string url = string.Format(Constants.ExternalUrls[match.Groups[1].Value], verb);
+                    return "<a target=\"_NEW\" href=\"" + url + "\">" + displayVerb + "</a>";
                 }
                 CylazoLanguages key = (CylazoLanguages)Enum.Parse(typeof(CylazoLanguages), match.Groups[1].Value);
                 LanguageProperty languageProperty = LanguageInfo.Info[key];
                 if (languageProperty.Draft && string.IsNullOrEmpty(languageProperty.Www))
                 {
-                    return value2;
+                    return displayVerb;
                 }
-                int num = (int)key;
-                return $"<a href=\"/webverbix/go.php?D1={num}&H1={num + 100}&T1={value}\">{value2}</a>";
+                int languageId = (int)key;
+                return $"<a href=\"/webverbix/go.php?D1={languageId}&H1={languageId + 100}&T1={verb}\">{displayVerb}</a>";
             }
             catch
             {
-                return value2;
+                return displayVerb;
             }
         }
 
