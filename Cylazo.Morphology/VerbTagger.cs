@@ -105,8 +105,8 @@ namespace Cylazo.Morphology
                 }
                 var morpho = _morpho.GetResults(_language, item.Form.ToLower(), null);
                 if (morpho == null || morpho.Count == 0) continue;
-                // Type 2 hits are excluded, and the highest score wins.
-                var lst = morpho.Where(i => i.Type != 2).OrderByDescending(i => i.Score).ToList();
+                // Transliterations are excluded, and the highest score wins.
+                var lst = morpho.Where(i => i.Type != (int)MorphologyType.Transliteration).OrderByDescending(i => i.Score).ToList();
                 if (lst.Count == 0) continue;
                 item.Tag = "V";
                 item.Lemma = lst[0].Verb;
@@ -171,7 +171,7 @@ namespace Cylazo.Morphology
             }
             var morpho = _morpho.GetResults(_language, t.ToLower(), null);
             if (morpho == null || morpho.Count == 0) return encodedToken;
-            var lst = morpho.Where(item => item.Type != 2).OrderByDescending(i => i.Score).ToList();
+            var lst = morpho.Where(item => item.Type != (int)MorphologyType.Transliteration).OrderByDescending(i => i.Score).ToList();
             if (lst.Count == 0) return encodedToken;
             var et = WebUtility.HtmlEncode(t);
             var ev = WebUtility.HtmlEncode(lst[0].Verb);

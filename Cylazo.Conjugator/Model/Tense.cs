@@ -65,7 +65,7 @@ namespace Cylazo.Conjugator.Model
           // Each ";"-separated variant becomes its own Form; pronouns, when given, must have an
           // entry at every slot index reached or indexing throws.
           foreach (string str1 in str.Split(';'))
-            this.Forms.Add(new Form(offset1, StringFunctions.PoistaErikoismerkit(str1.Trim()), pronouns == null ? "" : pronouns[offset1], this.TenseType == TenseType.transliteratedArabic ? 10 : (this.TenseType == TenseType.other ? 0 : StringFunctions.ToUse(str1.Trim()))));
+            this.Forms.Add(new Form(offset1, StringFunctions.PoistaErikoismerkit(str1.Trim()), pronouns == null ? "" : pronouns[offset1], this.TenseType == TenseType.transliteratedArabic ? (int)StringFunctions.HtmlUsage.arabic_normal : (this.TenseType == TenseType.other ? (int)StringFunctions.HtmlUsage.normal : StringFunctions.ToUse(str1.Trim()))));
         }
         ++offset1;
       }

@@ -357,26 +357,26 @@ namespace Cylazo.Conjugator.Util
 
         /// <summary>
         /// The marker checks run in priority order, so a form with several markers gets the first
-        /// match. The numbers returned equal the HtmlUsage values.
+        /// match. The numbers returned are HtmlUsage values.
         /// </summary>
         public static int ToUse(string aText)
         {
-            int ret = 0;
+            int ret = (int)HtmlUsage.normal;
             if (aText.Contains(EIKAY))
             {
-                ret = 4;
+                ret = (int)HtmlUsage.notused;
             }
             else if (aText.Contains(ARCA))
             {
-                ret = 3;
+                ret = (int)HtmlUsage.archaic;
             }
             else if (aText.Contains(VAHVA))
             {
-                ret = 2;
+                ret = (int)HtmlUsage.irregular;
             }
             else if (aText.Contains(ORTOG))
             {
-                ret = 1;
+                ret = (int)HtmlUsage.orto;
             }
             return ret;
         }
@@ -448,13 +448,13 @@ namespace Cylazo.Conjugator.Util
                 if (!string.IsNullOrEmpty(f.Pronoun))
                 {
                     if (!pronouns.ContainsKey(f.Id))
-                        pronouns[f.Id] = ToHtml(f.Pronoun,-1);
+                        pronouns[f.Id] = ToHtml(f.Pronoun, (int)HtmlUsage.pronoun);
                 }
                 if (!string.IsNullOrEmpty(f.Form_))
                 {
-                    // Use 3 is archaic and 4 is unused; each is shown only when its option is on.
+                    // Archaic and unused forms are shown only when their option is on.
                     // Forms sharing an Id are joined into one cell.
-                    if ((options.ShowArchaic || f.Use != 3) && (options.ShowHypothetical || f.Use != 4))
+                    if ((options.ShowArchaic || f.Use != (int)HtmlUsage.archaic) && (options.ShowHypothetical || f.Use != (int)HtmlUsage.notused))
                     {
                         if (verbs.ContainsKey(f.Id))
                         {

@@ -231,7 +231,7 @@ namespace Cylazo.Conjugator.Util
                     }
                     return "";
                 case "generator":
-                    return "<meta name=\"generator\" content=\"Cylazo11\">";
+                    return Constants.MetaGenerator;
             }
             if (int.TryParse(group.Value, out var result))
             {

@@ -28,19 +28,19 @@ namespace Cylazo.Data.Model
             _items = Assembly.GetExecutingAssembly().GetManifestResourceNames();
 
             VerbDictionary = new Dictionary<string, DictionaryVerb>();
-            var rm = GetResourceManager(string.Format("verblist{0}", ""));
+            var rm = GetResourceManager(string.Format(Constants.VerbList, ""));
             var str = rm.GetString(language.ToString());
             // Codes and suffixes load before the verb-list check, so they exist even when the
             // language has no verbs.
-            _codes = LoadList("code{0}", language);
-            _suffixes = LoadList("suffix{0}", language);
+            _codes = LoadList(Constants.Codes, language);
+            _suffixes = LoadList(Constants.Suffix, language);
             if (string.IsNullOrEmpty(str))
             {
                 return;
             }
             // The resource key plus language name is passed with mode 0; LoadList passes mode 1
             // for the same kind of call.
-            var lines = _crypto.AesDecryptString(str, string.Format("verblist{0}", language),0);
+            var lines = _crypto.AesDecryptString(str, string.Format(Constants.VerbList, language),0);
             if (string.IsNullOrEmpty(lines))
             {
                 return;
@@ -293,8 +293,8 @@ namespace Cylazo.Data.Model
         /// </summary>
         public void SetData(CylazoLanguages language)
         {
-            _codes = LoadList("code{0}", language);
-            _suffixes = LoadList("suffix{0}", language);
+            _codes = LoadList(Constants.Codes, language);
+            _suffixes = LoadList(Constants.Suffix, language);
         }
     }
 }

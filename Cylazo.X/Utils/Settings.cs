@@ -16,9 +16,9 @@ namespace Cylazo.X.Utils {
         internal CylazoLanguages Language {
             get {
                 if (!_settings.ContainsKey("language")) {
-                    // Returns -2 when nothing is stored, so callers can tell that no language has
+                    // Returns None when nothing is stored, so callers can tell that no language has
                     // been chosen yet.
-                    return (CylazoLanguages)(-2);
+                    return CylazoLanguages.None;
                 }
                 // The value is unboxed as an int, so anything else stored under "language" throws
                 // here.
