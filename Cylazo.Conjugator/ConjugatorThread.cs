@@ -87,11 +87,10 @@ namespace Cylazo.Conjugator
             Mut.WaitOne();
             try
             {
-                List<ConjugatedVerb> copied = null;
                 // Returning inside the try still releases the mutex in the finally block.
                 if (verbs == null || verbs.Count == 0)
                     return null;
-                copied = new List<ConjugatedVerb>();
+                var copied = new List<ConjugatedVerb>();
                 foreach (var verb in verbs)
                 {
                     lang.SetVerb(verb);
@@ -138,10 +137,9 @@ namespace Cylazo.Conjugator
             Mut.WaitOne();
             try
             {
-                Dictionary<string, ConjugatedVerb> res = null;
                 if (verbsAndTenses == null || verbsAndTenses.Count == 0)
                     return null;
-                res = new Dictionary<string, ConjugatedVerb>();
+                var res = new Dictionary<string, ConjugatedVerb>();
                 foreach (var kvp in verbsAndTenses)
                 {
                     lang.SetVerb(kvp.Key);
@@ -179,10 +177,9 @@ namespace Cylazo.Conjugator
             Mut.WaitOne();
             try
             {
-                Dictionary<string, ConjugatedVerb> res = null;
                 if (verbs == null || verbs.Count == 0)
                     return null;
-                res = new Dictionary<string, ConjugatedVerb>();
+                var res = new Dictionary<string, ConjugatedVerb>();
                 foreach (var verb in verbs)
                 {
                     lang.SetVerb(verb);

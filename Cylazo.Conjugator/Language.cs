@@ -44,7 +44,7 @@ namespace Cylazo.Conjugator
                 var type = System.Type.GetType("Cylazo.Conjugator.Languages." + langInfo.Class);
                 if (type == null)
                     return null;
-                var obj = langInfo.ClassParameters == null ? System.Activator.CreateInstance(type) : System.Activator.CreateInstance(type, (object[])langInfo.ClassParameters);
+                var obj = langInfo.ClassParameters == null ? System.Activator.CreateInstance(type) : System.Activator.CreateInstance(type, langInfo.ClassParameters);
                 _languages.Add(languageCode, (ILanguage)obj);
                 return _languages[languageCode];
             }

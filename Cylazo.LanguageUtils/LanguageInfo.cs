@@ -118,10 +118,10 @@ namespace Cylazo.LanguageUtils
         private static string RemoveSpecialCharacters(string text)
         {
             var bld=new StringBuilder();
-            var text2 = text.ToUpper();
-            for (int i = 0; i < text2.Length; i++)
+            var upperText = text.ToUpper();
+            for (int i = 0; i < upperText.Length; i++)
 			{
-			    char ch=text2[i];
+			    char ch=upperText[i];
                 if (ch >= 65 && ch <= 90)
                 {
                     bld.Append(ch);
@@ -140,7 +140,7 @@ namespace Cylazo.LanguageUtils
             {
                 // Returns the primary language for the matched entry's code rather than the entry
                 // itself, so two entries sharing a code resolve to the same language.
-                if (RemoveSpecialCharacters((langProp.Value.Name))==name)
+                if (RemoveSpecialCharacters(langProp.Value.Name)==name)
                     return LanguageBySilId(langProp.Value.Silcode);
             }
             return CylazoLanguages.Unknown;

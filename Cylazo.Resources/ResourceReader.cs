@@ -102,9 +102,7 @@ namespace Cylazo.Resources
         public string GetVerbTemplate(string name)
         {
             var path = "Cylazo.Resources.VerbTemplates." + name;
-            var template = GetTextResource(path);
-
-            return template;
+            return GetTextResource(path);
         }
 
         private ResourceReader()

@@ -42,8 +42,7 @@ namespace Cylazo.X
                 var build = DependencyService.Get<IAppVersion>().GetBuild();
                 // Only the first seven characters of the hash appear in the version string.
                 var githash = "03358f69a80ebaa4e79c2f7733a1cc15c2b96782".Substring(0, 7);
-                var appVersion = $"Version {version}.{build}.{githash}";
-                return appVersion;
+                return $"Version {version}.{build}.{githash}";
             }
         }
 
@@ -51,8 +50,7 @@ namespace Cylazo.X
 
         private void webviewNavigating(object sender, WebNavigatingEventArgs e)
         {
-            var url = e.Url;
-            Launcher.OpenAsync(url);
+            Launcher.OpenAsync(e.Url);
             // Cancelling keeps the web view on the book list; every link opens outside the app
             // instead.
             e.Cancel = true;

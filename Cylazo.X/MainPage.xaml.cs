@@ -122,7 +122,7 @@ namespace Cylazo.X
             }
             // Clearing the selection lets the same row be tapped again.
             VerbListView.SelectedItem = null;
-            var item = (e.Item as VerbTranslation);
+            var item = e.Item as VerbTranslation;
             var verb = item.Verb;
             VerbEdit.Text = verb;
             SetVerb(verb);

@@ -48,8 +48,7 @@ namespace Cylazo.X
             var templateHtml = new HtmlUtils().GetTemplateHtml(_info.Info.Template);
             var verbHtml = new VerbHtml(templateHtml, _info.Sana, _info.Info, null);
             // The verb table is put into the base page at the #CYLAZO.DATA# marker.
-            var html = _baseHtml.Replace("#CYLAZO.DATA#", verbHtml.AsHtml());
-            return html;
+            return _baseHtml.Replace("#CYLAZO.DATA#", verbHtml.AsHtml());
         }
         private string GetVerbTranslations()
         {

@@ -35,8 +35,7 @@ namespace Cylazo.AdditionalData.Model
             if (!_items.Contains(resource + ".resources"))
                 return null;
             var assembly = Assembly.GetExecutingAssembly();
-            var resourceManager = new ResourceManager(resource, assembly);
-            return resourceManager;
+            return new ResourceManager(resource, assembly);
         }
 
         /// <summary>
@@ -59,7 +58,6 @@ namespace Cylazo.AdditionalData.Model
             if (!_resources.ContainsKey(resourcename))
                 _resources[resourcename] = GetResourceManager(resourcename);
 
-            if (_resources[resourcename] == null) return null;
             return _resources[resourcename];
         }
 

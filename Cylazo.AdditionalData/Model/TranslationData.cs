@@ -24,8 +24,7 @@ namespace Cylazo.AdditionalData.Model
             if (!_items.Contains(resource + ".resources"))
                 return null;
             var assembly = Assembly.GetExecutingAssembly();
-            var resourceManager = new ResourceManager(resource, assembly);
-            return resourceManager;
+            return new ResourceManager(resource, assembly);
         }
 
         /// <summary>
@@ -165,11 +164,10 @@ namespace Cylazo.AdditionalData.Model
                     // words.
                     if (result.Any(o => o.Text == translation))
                         continue;
-                    var translation1 = new Translation(term, translation, sourceLanguage, targetLanguage)
+                    result.Add(new Translation(term, translation, sourceLanguage, targetLanguage)
                     {
                         Meaning = meaning.Key
-                    };
-                    result.Add(translation1);
+                    });
                 }
             }
             return result;

@@ -396,7 +396,7 @@ namespace Cylazo.Conjugator.Model
             {
                 // Only actions whose key equals the given tense id run; when none match, nothing
                 // happens.
-                if(conjugation.Key == (long?)tenseId)
+                if(conjugation.Key == tenseId)
                 {
                     conjugation.Value();
                 }
@@ -432,8 +432,7 @@ namespace Cylazo.Conjugator.Model
             // never recomputed here.
             if (!Tenses.ContainsKey(id.ToString()) && Conjugations.ContainsKey(id))
             {
-                var conjugation = Conjugations[id];
-                conjugation();
+                Conjugations[id]();
             }
 
             // An action may run and still leave no tense under that key.

@@ -19,9 +19,8 @@ namespace Cylazo.Conjugator.Model
         this.Forms = new List<Form>();
       // Forms and _formsRaw are both always set here, so the other methods can use them without
       // null checks.
-      if (this._formsRaw != null)
-        return;
-      this._formsRaw = new Dictionary<int, string>();
+      if (this._formsRaw == null)
+        this._formsRaw = new Dictionary<int, string>();
     }
 
     public Tense(string name, TenseType tenseType, string forms, string[] pronouns, int offset = 1)
@@ -37,37 +36,30 @@ namespace Cylazo.Conjugator.Model
     public Tense(string name, TenseType tenseType, string[] forms, string[] pronouns, int offset = 1)
       : this(name, tenseType)
     {
-      foreach (string forms1 in forms)
-        this.AddTense(forms1, pronouns, offset);
+      foreach (string tenseForms in forms)
+        this.AddTense(tenseForms, pronouns, offset);
     }
 
     private void AddTense(string forms, string[] pronouns, int offset)
     {
       // Each line of the input is one person slot; the slot number advances even for blank lines,
       // so "a\n\nc" with offset 1 fills slots 1 and 3.
-      int offset1 = offset;
-      foreach (string str in forms.Split('\n'))
+      foreach (string line in forms.Split('\n'))
       {
-        if (!string.IsNullOrEmpty(str.Trim()))
+        if (!string.IsNullOrEmpty(line.Trim()))
         {
           // A slot seen again, for example from a later string in the array constructor, has its
           // line appended with ";" so the raw text keeps every variant.
-          if (this._formsRaw.ContainsKey(offset1))
-          {
-            Dictionary<int, string> formsRaw;
-            int key;
-            string index = (formsRaw = this._formsRaw)[key = offset1];
-            string str1 = index + ";" + str;
-            formsRaw[key] = str1;
-          }
+          if (this._formsRaw.ContainsKey(offset))
+            this._formsRaw[offset] += ";" + line;
           else
-            this._formsRaw.Add(offset1, str);
+            this._formsRaw.Add(offset, line);
           // Each ";"-separated variant becomes its own Form; pronouns, when given, must have an
           // entry at every slot index reached or indexing throws.
-          foreach (string str1 in str.Split(';'))
-            this.Forms.Add(new Form(offset1, StringFunctions.PoistaErikoismerkit(str1.Trim()), pronouns == null ? "" : pronouns[offset1], this.TenseType == TenseType.transliteratedArabic ? (int)StringFunctions.HtmlUsage.arabic_normal : (this.TenseType == TenseType.other ? (int)StringFunctions.HtmlUsage.normal : StringFunctions.ToUse(str1.Trim()))));
+          foreach (string variant in line.Split(';'))
+            this.Forms.Add(new Form(offset, StringFunctions.PoistaErikoismerkit(variant.Trim()), pronouns == null ? "" : pronouns[offset], this.TenseType == TenseType.transliteratedArabic ? (int)StringFunctions.HtmlUsage.arabic_normal : (this.TenseType == TenseType.other ? (int)StringFunctions.HtmlUsage.normal : StringFunctions.ToUse(variant.Trim()))));
         }
-        ++offset1;
+        ++offset;
       }
     }
 

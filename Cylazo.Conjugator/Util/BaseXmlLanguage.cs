@@ -91,8 +91,7 @@ namespace Cylazo.Conjugator.Util
                 // non-heuristic; an unknown state leaves it enabled.
                 var attr = verbsNode.Attributes?["heuristic"]?.InnerText;
                 if (attr == null)
-                    info.DisableVerbEdit = (Data as BaseXmlData).FileIsHeuristic.HasValue && 
-                        (Data as BaseXmlData).FileIsHeuristic.GetValueOrDefault() == false;
+                    info.DisableVerbEdit = XmlData.FileIsHeuristic == false;
                 else
                     info.DisableVerbEdit = (attr == "no"); 
             }
@@ -183,8 +182,7 @@ namespace Cylazo.Conjugator.Util
             // the 50 alphabetically first verbs.
             for (int i = 0; i < Data.VerbList.Count && i < 50; ++i)
             {
-                var s = Data.VerbList[i];
-                info.SampleVerbs.Add(s);
+                info.SampleVerbs.Add(Data.VerbList[i]);
             }
             info.SampleVerbs.Sort();
             

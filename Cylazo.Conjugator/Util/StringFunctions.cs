@@ -434,7 +434,7 @@ namespace Cylazo.Conjugator.Util
                 }
                 verb = verb.Replace("##", "</span>");
             }
-            var htmlUsage = (((HtmlUsage)usage)).ToString();
+            var htmlUsage = ((HtmlUsage)usage).ToString();
             return String.Format("<span class=\"{0}\">{1}</span>", htmlUsage, verb);
         }
 

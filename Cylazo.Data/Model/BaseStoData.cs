@@ -44,8 +44,7 @@ namespace Cylazo.Data.Model
         private void PopulateAccentedVerbList()
         {
             // Building VerbList here caches it, so verbs added afterwards never appear in it.
-            var vl = VerbList;
-            foreach (var t in vl)
+            foreach (var t in VerbList)
             {
                 var s2 = Common.RemoveDiacritics(t);
                 if (!s2.Equals(t))

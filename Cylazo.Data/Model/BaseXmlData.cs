@@ -268,8 +268,7 @@ namespace Cylazo.Data.Model
             {
                 var tenseAttrs = tense.Split('\t');
                 var j = int.Parse(tenseAttrs[1]);
-                int k;
-                k = 0;
+                var k = 0;
                 var l = 0;
                 string lisa, etsi, vaihda;
                 string c;

@@ -27,7 +27,7 @@ namespace Cylazo.LanguageUtils.Model
             Form = node.Attributes["f"].Value;
             Person = node.Attributes["p"].Value;
             // Transitive is true unless the "t" attribute is present and equals "no".
-            Transitive = (node.Attributes["t"] == null ? 1 : (node.Attributes["t"].Value == "no" ? 0 : 1)) != 0;
+            Transitive = node.Attributes["t"] == null || node.Attributes["t"].Value != "no";
         }
 
         public int Chapter { get; set; }

@@ -150,9 +150,7 @@ namespace Cylazo.LanguageUtils.Model
             {
                 return Form;
             }
-            // Uses the non-short-circuit &, but both operands are plain bools, so the result is
-            // the same as with &&.
-            return (IsVerb & tagVerbs) ? " <b>" + Form + "</b>" : " " + Form;
+            return IsVerb && tagVerbs ? " <b>" + Form + "</b>" : " " + Form;
         }
     }
 }

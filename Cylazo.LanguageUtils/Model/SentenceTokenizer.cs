@@ -84,7 +84,7 @@ namespace Cylazo.LanguageUtils.Model
                 var curChar = sentenceString.Substring(0, 1);
                 sentenceString = sentenceString.Remove(0, 1);
                 // Only an ASCII space counts as a separator; other whitespace is treated as text.
-                var charCategory = curChar == " " ? space : (char.IsPunctuation(curChar.ToCharArray()[0]) ? punctuation : text);
+                var charCategory = curChar == " " ? space : (char.IsPunctuation(curChar[0]) ? punctuation : text);
 
                 if (charCategory == sentenceCategory || sentenceCategory == 0)
                 {

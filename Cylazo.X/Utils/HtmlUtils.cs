@@ -69,12 +69,9 @@ namespace Cylazo.X.Utils {
                 return "";
             }
 
-            string content;
             using (var reader = new System.IO.StreamReader(stream)) {
-                content = reader.ReadToEnd();
+                return reader.ReadToEnd();
             }
-
-            return content;
         }
 
         internal string GetBaseHtml() {

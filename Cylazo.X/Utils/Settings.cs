@@ -22,8 +22,7 @@ namespace Cylazo.X.Utils {
                 }
                 // The value is unboxed as an int, so anything else stored under "language" throws
                 // here.
-                var lang = (int)_settings["language"];
-                return (CylazoLanguages)lang;
+                return (CylazoLanguages)(int)_settings["language"];
             }
             // Stored as an int so that the getter's cast can read it back.
             set { _settings["language"] = (int)value; }

@@ -239,7 +239,7 @@ namespace Cylazo.Conjugator.Languages.FinnishUtils
 
         public static long TavuMaara(string text, bool hyphenate)
         {
-            return (TavuMaara(Tavuta(text)));
+            return TavuMaara(Tavuta(text));
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Cylazo.Conjugator.Languages.FinnishUtils
             while (number.Length > 0)
             {
                 var triplet = Util.StringFunctions.Right(number, 3);
-                number = (number.Substring(0, number.Length - triplet.Length));
+                number = number.Substring(0, number.Length - triplet.Length);
                 var t = TripletToText(triplet.PadLeft(3, '0'));
                 var m = multipliers[i];
                 i++;

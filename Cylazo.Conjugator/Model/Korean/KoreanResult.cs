@@ -12,23 +12,19 @@ namespace Cylazo.Conjugator.Model.Korean
     public KoreanResult(string json)
     {
       // Any entry with a null Type throws on Equals, and a null json result makes the loop throw.
-      this.Tenses = (List<KoreanTenseResult>) JsonConvert.DeserializeObject<List<KoreanTenseResult>>(json);
-      using (List<KoreanTenseResult>.Enumerator enumerator = this.Tenses.GetEnumerator())
+      this.Tenses = JsonConvert.DeserializeObject<List<KoreanTenseResult>>(json);
+      foreach (KoreanTenseResult current in this.Tenses)
       {
-        while (enumerator.MoveNext())
-        {
-          KoreanTenseResult current = enumerator.Current;
-          if (current.Type.Equals("verb_type"))
-            this.VerbType = current.Value;
-          // Only "verb_type" entries set VerbType and can set IsIrregular; if several appear, the
-          // last one's value wins for VerbType.
-          if (current.Type.Equals("verb_type") && current.Value.Contains(Constants.Irregular))
-            this.IsIrregular = true;
-          // Convert.ToBoolean accepts only "True" or "False" (case-insensitive) or null, and
-          // throws on any other text.
-          if (current.Type.Equals("both_regular_and_irregular"))
-            this.BothRegularAndIrregular = Convert.ToBoolean(current.Value);
-        }
+        if (current.Type.Equals("verb_type"))
+          this.VerbType = current.Value;
+        // Only "verb_type" entries set VerbType and can set IsIrregular; if several appear, the
+        // last one's value wins for VerbType.
+        if (current.Type.Equals("verb_type") && current.Value.Contains(Constants.Irregular))
+          this.IsIrregular = true;
+        // Convert.ToBoolean accepts only "True" or "False" (case-insensitive) or null, and
+        // throws on any other text.
+        if (current.Type.Equals("both_regular_and_irregular"))
+          this.BothRegularAndIrregular = Convert.ToBoolean(current.Value);
       }
     }
 

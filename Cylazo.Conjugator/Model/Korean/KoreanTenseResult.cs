@@ -39,24 +39,24 @@ namespace Cylazo.Conjugator.Model.Korean
     {
       // Null reasons and null items count as no match rather than throwing.
       if (this.Reasons != null)
-        return this.Reasons.Any<string>((Func<string, bool>) (item =>
+        return this.Reasons.Any(item =>
       {
         if (item != null)
           return item.Contains(Constants.Irregular);
         return false;
-      }));
+      });
       return false;
     }
 
     public bool IsContractionForm()
     {
       if (this.Reasons != null)
-        return this.Reasons.Any<string>((Func<string, bool>) (item =>
+        return this.Reasons.Any(item =>
       {
         if (item != null)
           return item.Contains(Constants.Contraction);
         return false;
-      }));
+      });
       return false;
     }
 
