@@ -65,7 +65,7 @@ namespace Cylazo.LanguageUtils
 
       ret.Add(new ScriptString(sb, lastBlock));
 
-      var ret2 = new List<ScriptString>();
+      var runs = new List<ScriptString>();
       foreach (var scriptString in ret)
       {
         // Runs that are empty or only whitespace are dropped, including the first run, which is
@@ -73,9 +73,9 @@ namespace Cylazo.LanguageUtils
         if (string.IsNullOrEmpty(scriptString.Text.Trim()))
           continue;
         scriptString.Text = scriptString.Text.Trim().Normalize(NormalizationForm.FormC);
-        ret2.Add(scriptString);
+        runs.Add(scriptString);
       }
-      return ret2;
+      return runs;
     }
   }
 }

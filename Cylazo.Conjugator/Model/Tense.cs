@@ -81,21 +81,21 @@ namespace Cylazo.Conjugator.Model
     {
       // Emits one line per slot in dictionary insertion order, which is the order slots were first
       // added.
-      string str = "";
+      string text = "";
       if (this._formsRaw == null)
-        return str;
+        return text;
       foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
-        str = str + keyValuePair.Value + "\r\n";
-      return str;
+        text = text + keyValuePair.Value + "\r\n";
+      return text;
     }
 
     public string AsText(bool stripSpecialCharacters)
     {
-      string str = "";
+      string text = "";
       // Unlike AsRaw, this does not check for null and ends with a trailing "/".
       foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
-        str = str + (stripSpecialCharacters ? StringFunctions.PoistaErikoismerkit(keyValuePair.Value) : keyValuePair.Value) + "/";
-      return str;
+        text = text + (stripSpecialCharacters ? StringFunctions.PoistaErikoismerkit(keyValuePair.Value) : keyValuePair.Value) + "/";
+      return text;
     }
 
     /// <summary>
@@ -106,8 +106,8 @@ namespace Cylazo.Conjugator.Model
       List<ConjugationId> conjugationIds = new List<ConjugationId>();
       foreach (KeyValuePair<int, string> keyValuePair in this._formsRaw)
       {
-        foreach (string str in keyValuePair.Value.Split(';'))
-          conjugationIds.Add(new ConjugationId(keyValuePair.Key.ToString(), stripSpecialCharacters ? StringFunctions.PoistaErikoismerkit(str) : str));
+        foreach (string variant in keyValuePair.Value.Split(';'))
+          conjugationIds.Add(new ConjugationId(keyValuePair.Key.ToString(), stripSpecialCharacters ? StringFunctions.PoistaErikoismerkit(variant) : variant));
       }
       return conjugationIds;
     }
@@ -121,19 +121,19 @@ namespace Cylazo.Conjugator.Model
         // empty list.
         if (keyValuePair.Key == id)
         {
-          foreach (string str in keyValuePair.Value.Split(';'))
+          foreach (string variant in keyValuePair.Value.Split(';'))
           {
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(variant))
             {
               if (convertParenthesis)
               {
                 // The converted text can itself contain ";" and is split again, so one variant may
                 // produce several forms.
-                foreach (string str1 in Common.MuutaSulkeet(str, true).Split(';'))
-                  stringList.Add(StringFunctions.PoistaErikoismerkit(str1));
+                foreach (string form in Common.MuutaSulkeet(variant, true).Split(';'))
+                  stringList.Add(StringFunctions.PoistaErikoismerkit(form));
               }
               else
-                stringList.Add(StringFunctions.PoistaErikoismerkit(str));
+                stringList.Add(StringFunctions.PoistaErikoismerkit(variant));
             }
           }
         }

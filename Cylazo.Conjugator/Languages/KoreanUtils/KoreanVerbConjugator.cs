@@ -36,7 +36,7 @@ namespace Cylazo.Conjugator.Languages.KoreanUtils {
             // back through print().
             scripts.Append("conjugator.conjugate_json(input(), regular(), function(json) { print(json);});");
 
-            engine.SetGlobalFunction("print", new Func<Object, Object>(Foo));
+            engine.SetGlobalFunction("print", new Func<Object, Object>(Print));
             engine.SetGlobalFunction("input", new Func<string, string>(Input));
 			engine.SetGlobalFunction("regular", new Func<bool, bool>(Regular));
             _compiled = engine.Compile(new StringScriptSource(scripts.ToString()));
@@ -44,15 +44,12 @@ namespace Cylazo.Conjugator.Languages.KoreanUtils {
 
         private string ReadResource(string filename)
         {
-            var _assembly = Assembly.GetExecutingAssembly();
-			string _textStreamName = "Cylazo.Conjugator.Languages.KoreanUtils.js." + filename;
+            var assembly = Assembly.GetExecutingAssembly();
+			string resourceName = "Cylazo.Conjugator.Languages.KoreanUtils.js." + filename;
 
-			string content;
-            using (var stream = _assembly.GetManifestResourceStream(_textStreamName))
+            using (var stream = assembly.GetManifestResourceStream(resourceName))
             using (StreamReader reader = new StreamReader(stream)) 
-			    content = reader.ReadToEnd();
-
-            return content;
+			    return reader.ReadToEnd();
         }
 
 		public string Conjugate(string verb, bool regular) {
@@ -72,7 +69,7 @@ namespace Cylazo.Conjugator.Languages.KoreanUtils {
 			}
         }
 
-        private object Foo(Object o)
+        private object Print(Object o)
         {
             _conjugated = o.ToString();
             return o;
