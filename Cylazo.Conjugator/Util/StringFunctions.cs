@@ -155,7 +155,7 @@ namespace Cylazo.Conjugator.Util
             return temp;
         }
 
-        static string i1 = new string('1', 15), i0 = new string('0', 15);
+        static string allPersonsUsed = new string('1', 15), noPersonsUsed = new string('0', 15);
         public static string ConvertResultEx(String aText, String aCode, String aExtraInfo, int aTense, int aPerson = 1, List<MyStringFunction> taivtapaFunctions = null, Boolean checkImpersonal=false, String mask = null)
         {
             if (aText == null)
@@ -164,16 +164,16 @@ namespace Cylazo.Conjugator.Util
             string etsi = "", vaihda = "";
             // Default pattern marks all 15 persons as used; the y, z and Y codes below override it
             // in that order, so a z-pattern wins over y, and Y can still clear everything.
-            string kuvio = i1;
+            string kuvio = allPersonsUsed;
             if (AnnaKomento("y" + aTense.ToString("00"), aExtraInfo) > -1)
             {
-                kuvio = i0;
+                kuvio = noPersonsUsed;
             }
             else
             {
                 if (AnnaKomento("y" + aTense.ToString("00"), aCode) > -1)
                 {
-                    kuvio = i0;
+                    kuvio = noPersonsUsed;
                 }
             }
 
@@ -194,12 +194,12 @@ namespace Cylazo.Conjugator.Util
             if (AnnaKomento("Y", aExtraInfo) > -1)
             {
                 if (AnnaKomento("Y" + aTense.ToString("00"), aExtraInfo) == -1)
-                    kuvio = i0;
+                    kuvio = noPersonsUsed;
             }
             else
             if ((AnnaKomento("Y", aCode) > -1) && AnnaKomento("Y" + aTense.ToString("00"), aCode) == -1)
             {
-                kuvio = i0;
+                kuvio = noPersonsUsed;
             }
 
             // Impersonal verbs keep only the pattern position with index 2, i.e. the third person;
